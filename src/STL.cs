@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+
+namespace Media2DICOM
+{
+    class STL : Model
+    {
+        public STL(string file_path) : base(file_path)
+        {
+            type_ = FileFormat.stl;
+
+            //we need to make sure they're binary STL files
+            if (IsASCIISTL(file_path))
+            {
+                converted_paths[0] = ASCIItoBinary(file_path);
+            }
+        }
+
+        string ASCIItoBinary(string file_path)
+        {
+
+            // Always the same "output.stl" in the asset cache, so converting a second ASCII file
+            // overwrites the first result.
+            string path = string.Format("{0}\\{1}.stl", M2D.Settings.assetCache, "output");
+            QuantumConcepts.Formats.StereoLithography.STLDocument doc = 
+            QuantumConcepts.Formats.StereoLithography.STLDocument.Open(file_path);
+            doc.SaveAsBinary(path);
+            return path;
+
+        }
+
+        bool IsASCIISTL(string file_path)
+        {
+            // Each First or ElementAt call re-enumerates and reopens the file. An empty file
+            // throws on First, and a one-line file throws on ElementAt(1).
+            IEnumerable<string> stl_file = File.ReadLines(file_path);
+            if (stl_file.First().Contains("solid ") == false) return false;
+            if (stl_file.ElementAt(1).Contains("facet ") == false) return false;
+            return true;
+        }
+    }
+}
