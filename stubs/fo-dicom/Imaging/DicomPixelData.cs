@@ -1,0 +1,129 @@
+// Stand-in for fo-dicom's pixel data helpers, written for this program: the Image Pixel module
+// attributes (PS3.3 C.7.6.3) and frames added as they are, encapsulated (PS3.5 A.4) or native.
+using System.Collections.Generic;
+using Dicom.IO.Buffer;
+
+namespace Dicom.Imaging
+{
+    public enum PixelRepresentation : ushort
+    {
+        Unsigned = 0,
+        Signed = 1
+    }
+
+    public enum PlanarConfiguration : ushort
+    {
+        Interleaved = 0,
+        Planar = 1
+    }
+
+    /// <summary>
+    /// A Photometric Interpretation (0028,0004) value.
+    /// </summary>
+    public sealed class PhotometricInterpretation
+    {
+        public static readonly PhotometricInterpretation Rgb = new PhotometricInterpretation("RGB");
+        public static readonly PhotometricInterpretation YbrFull422 = new PhotometricInterpretation("YBR_FULL_422");
+        public static readonly PhotometricInterpretation YbrRct = new PhotometricInterpretation("YBR_RCT");
+
+        private PhotometricInterpretation(string value)
+        {
+            Value = value;
+        }
+
+        public string Value { get; }
+    }
+
+    /// <summary>
+    /// The pixel data of a dataset. Properties read and write their tags in the dataset; frames
+    /// are stored as given, with no compression or decompression.
+    /// </summary>
+    public sealed class DicomPixelData
+    {
+        private readonly List<IByteBuffer> nativeFrames = new List<IByteBuffer>();
+        private DicomFragmentSequence fragments;
+
+        private DicomPixelData(DicomDataset dataset)
+        {
+            Dataset = dataset;
+        }
+
+        /// <summary>
+        /// With newPixelData, any Pixel Data is replaced by an empty one: for an encapsulated
+        /// transfer syntax (the dataset's), a fragment sequence holding an empty Basic Offset
+        /// Table, and Number of Frames is set to 0. Otherwise frames are added after the existing
+        /// ones.
+        /// </summary>
+        public static DicomPixelData Create(DicomDataset dataset, bool newPixelData)
+        {
+            var pixelData = new DicomPixelData(dataset);
+            DicomItem existing = newPixelData ? null : dataset.GetItem(DicomTag.PixelData);
+            pixelData.fragments = existing as DicomFragmentSequence;
+            if (existing is DicomElement)
+            {
+                pixelData.nativeFrames.Add(((DicomElement)existing).Buffer);
+            }
+            if (existing == null)
+            {
+                dataset.Remove(DicomTag.PixelData);
+                dataset.Add(DicomTag.NumberOfFrames, 0);
+                if (dataset.InternalTransferSyntax.IsEncapsulated)
+                {
+                    pixelData.fragments = new DicomOtherByteFragment(DicomTag.PixelData);
+                    pixelData.fragments.Fragments.Add(EmptyBuffer.Value);
+                    dataset.Add(pixelData.fragments);
+                }
+            }
+            return pixelData;
+        }
+
+        public DicomDataset Dataset { get; }
+
+        /// <summary>
+        /// Read from the dataset, which must hold it.
+        /// </summary>
+        public ushort BitsAllocated => Dataset.GetSingleValue<ushort>(DicomTag.BitsAllocated);
+
+        public ushort BitsStored { get { return Get(DicomTag.BitsStored); } set { Dataset.Add(DicomTag.BitsStored, value); } }
+
+        public ushort HighBit { get { return Get(DicomTag.HighBit); } set { Dataset.Add(DicomTag.HighBit, value); } }
+
+        public ushort SamplesPerPixel { get { return Get(DicomTag.SamplesPerPixel); } set { Dataset.Add(DicomTag.SamplesPerPixel, value); } }
+
+        public PixelRepresentation PixelRepresentation
+        {
+            get { return (PixelRepresentation)Get(DicomTag.PixelRepresentation); }
+            set { Dataset.Add(DicomTag.PixelRepresentation, (ushort)value); }
+        }
+
+        public PlanarConfiguration PlanarConfiguration
+        {
+            get { return (PlanarConfiguration)Get(DicomTag.PlanarConfiguration); }
+            set { Dataset.Add(DicomTag.PlanarConfiguration, (ushort)value); }
+        }
+
+        private int NumberOfFrames => Dataset.GetValueOrDefault(DicomTag.NumberOfFrames, 0, 1);
+
+        /// <summary>
+        /// Encapsulated: the frame becomes one more fragment, padded to even length. Native: the
+        /// frame's bytes are appended to Pixel Data, OB for 8 bits allocated, else OW. Number of
+        /// Frames counts the frame.
+        /// </summary>
+        public void AddFrame(IByteBuffer data)
+        {
+            int frames = NumberOfFrames + 1;
+            if (fragments != null)
+            {
+                fragments.Fragments.Add(EvenLengthBuffer.Create(data));
+            }
+            else
+            {
+                nativeFrames.Add(data);
+                Dataset.Add(new DicomElement(DicomTag.PixelData, BitsAllocated > 8 ? DicomVR.OW : DicomVR.OB, new CompositeByteBuffer(nativeFrames)));
+            }
+            Dataset.Add(DicomTag.NumberOfFrames, frames);
+        }
+
+        private ushort Get(DicomTag tag) => Dataset.GetValueOrDefault<ushort>(tag, 0, 0);
+    }
+}
