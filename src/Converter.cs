@@ -132,6 +132,14 @@ namespace Media2DICOM
                 // it must already be present.
                 dataset.Add(DicomTag.BitsAllocated, (ushort)8);
             }
+            else if (Project.asset.file_type == FileType.image)
+            {
+                // The video branch less its frame timing: each image is a one-frame object.
+                dataset.Add(DicomTag.Modality, referenceStudy.dataset.GetValue<string>(DicomTag.Modality, 0));
+                dataset.Add(DicomTag.SOPClassUID, DicomUID.MultiFrameTrueColorSecondaryCaptureImageStorage);
+                dataset.Add(DicomTag.ImageType, "DERIVED\\SECONDARY");
+                dataset.Add(DicomTag.BitsAllocated, (ushort)8);
+            }
             else if (Project.asset.file_type == FileType.model)
             {
                 // The as-cast yields null unless asset is a Model, and the member reads below
@@ -349,7 +357,7 @@ namespace Media2DICOM
                 {
                     byte[] raw = File.ReadAllBytes(p);
                     using (MemoryStream ms = new MemoryStream(raw))
-                    using (var img = Image.FromStream(ms))
+                    using (var img = System.Drawing.Image.FromStream(ms))
                     {
                         // Each file is stored unchanged as one encapsulated frame: an empty first
                         // fragment (the Basic Offset Table), then the file bytes padded to even
@@ -373,7 +381,7 @@ namespace Media2DICOM
                 ds.Add(new DicomTag(0x28, 0x04), transfer_photometric_relation[currentSyntax].Value);
             } else if(Project.asset.file_type == FileType.model)
             {
-                byte[] raw = File.ReadAllBytes(asset.source_path);
+                byte[] raw = File.ReadAllBytes(asset.converted_paths[0]);
 
                 // The length records the unpadded size. DICOM values must have even length, so a
                 // 1001-byte file is stored as 1002 bytes with a trailing zero while this tag stays

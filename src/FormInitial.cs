@@ -948,6 +948,11 @@ namespace Media2DICOM
             M2D.Settings.uploadWarning = (int)warningSizeField.Value;
         }
 
+        private void limitSizeField_ValueChanged(object sender, EventArgs e)
+        {
+            M2D.Settings.uploadLimit = (int)limitSizeField.Value;
+        }
+
         private void addNewServerButton_Click(object sender, EventArgs e)
         {
             FormEditServer popup = new FormEditServer(dicomServerGrid, M2D.Settings.servers);
@@ -989,10 +994,10 @@ namespace Media2DICOM
                 InvalidPath();
                 return;
             }
-            // Ensure that it ends in a '\' for future concatenation
-            if (path.Last() != '\\')
+            // Ensure that it ends in a separator for future concatenation
+            if (path.Last() != Path.DirectorySeparatorChar)
             {
-                path = path + "\\";
+                path = path + Path.DirectorySeparatorChar;
                 outputField.Text = path;
             }
             // If it doesn't exist, attempt to create it

@@ -10,7 +10,7 @@ namespace Media2DICOM
         {
             // Named "<name>-1.jpg" in the asset cache. Two images with the same base name write
             // the same preview file.
-            string output = string.Format("{0}\\{1}-{2}.jpg", M2D.Settings.assetCache, file_name, 1);
+            string output = System.IO.Path.Combine(M2D.Settings.assetCache, string.Format("{0}-{1}.jpg", file_name, 1));
             var pic_preview = new System.Drawing.Bitmap(source_path);
             pic_preview.Save(output, ImageFormat.Jpeg);
             // Disposing releases the lock a file-backed Bitmap keeps on the source file.

@@ -14,7 +14,7 @@ namespace Media2DICOM
     }
     public enum FileUnit
     {
-        mm,@in
+        mm,@in,cm
     }
     enum Plane
     {
@@ -37,7 +37,7 @@ namespace Media2DICOM
         /// <summary>
         /// Ends with a separator so the file names below can be appended directly.
         /// </summary>
-        public static string AppDataPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Name + "\\");
+        public static string AppDataPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Name) + System.IO.Path.DirectorySeparatorChar;
         public static string ConfigPath = AppDataPath + "config.evtatro";
         /// <summary>
         /// Evaluated once per run, so all errors of one session share a single log file.

@@ -23,7 +23,7 @@ namespace Media2DICOM
 
             // Always the same "output.stl" in the asset cache, so converting a second ASCII file
             // overwrites the first result.
-            string path = string.Format("{0}\\{1}.stl", M2D.Settings.assetCache, "output");
+            string path = Path.Combine(M2D.Settings.assetCache, string.Format("{0}.stl", "output"));
             QuantumConcepts.Formats.StereoLithography.STLDocument doc = 
             QuantumConcepts.Formats.StereoLithography.STLDocument.Open(file_path);
             doc.SaveAsBinary(path);
