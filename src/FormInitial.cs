@@ -1058,7 +1058,10 @@ namespace Media2DICOM
             string template = string.Format("This is [Insert Name] from [Organization]; I am running version {0} of the Media2DICOM Converter. I am experiencing the following issue(s) or have the following feature idea(s):", M2D.Version);
 
             // Opens the default mail client through a mailto link with the version in the body.
-            System.Diagnostics.Process.Start("mailto:" + email + "?subject=" + subject + "&body=" + template);
+            // Mono cannot open a link by itself on Linux, so xdg-open hands it on there.
+            string link = "mailto:" + email + "?subject=" + subject + "&body=" + template;
+            if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + link + "\"");
+            else System.Diagnostics.Process.Start(link);
         }
 
         private void SampleRateField_ValueChanged(object sender, EventArgs e)

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -18,6 +20,8 @@ namespace Media2DICOM.Tests
                 app.Control<NumericUpDown>("warningSizeField").Value = 100;
                 app.Control<NumericUpDown>("limitSizeField").Value = 200;
                 app.Control<TextBox>("exportSeriesNumberField").Text = "42";
+                app.Control<TextBox>("outputField").Text = Path.Combine(folder, "cache");
+                Ui.Leave(app.Form, "outputField");
                 M2D.Settings.servers.Add(new Server("127.0.0.1", 4242, "ARCHIVE", "Main"));
                 M2D.Settings.selectedServer = new Server("127.0.0.1", 4242, "ARCHIVE", "Main");
             }
@@ -28,6 +32,8 @@ namespace Media2DICOM.Tests
                 Assert.Equal(100, app.Control<NumericUpDown>("warningSizeField").Value);
                 Assert.Equal(200, M2D.Settings.uploadLimit);
                 Assert.Equal(42, M2D.Settings.seriesNumber);
+                Assert.StartsWith(Path.Combine(folder, "cache"), M2D.Settings.assetCache);
+                Assert.True(Directory.Exists(M2D.Settings.assetCache));
                 Assert.Equal(new Server("127.0.0.1", 4242, "ARCHIVE", "Main"), Assert.Single(M2D.Settings.servers));
                 // The remembered server, read back as a new object, is matched by value in the Export
                 // tab's list.
@@ -91,6 +97,42 @@ namespace Media2DICOM.Tests
                 Assert.Equal(0, grid.Rows.Count);
             }
         }
+
+        [Fact]
+        public void AboutAndLicensesOpenAndReportIssueHandsOnAMailtoLinkWithTheVersion()
+        {
+            using (App app = new App())
+            {
+                string about = null, licenses = null;
+                Ui.Windows.Enqueue(f => { about = Texts(f); f.Close(); });
+                Ui.Windows.Enqueue(f => { licenses = Texts(f); f.Close(); });
+                app.Click("aboutButton");
+                app.Click("licensesButton");
+                Assert.Contains(M2D.Version, about);
+                Assert.Contains("Newtonsoft.Json", licenses);
+
+                // A stand-in xdg-open records the link it is handed.
+                string link = Path.Combine(app.Folder, "link.txt");
+                string opener = Path.Combine(app.Folder, "xdg-open");
+                File.WriteAllText(opener, "#!/bin/sh\necho \"$1\" > '" + link + "'\n");
+                Tools.Run("chmod", "+x " + opener);
+                string path = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", app.Folder + ":" + path);
+                try
+                {
+                    app.Click("reportButton");
+                    Ui.Until(() => File.Exists(link) && File.ReadAllText(link).Length > 0);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+                Assert.StartsWith("mailto:", File.ReadAllText(link));
+                Assert.Contains("version " + M2D.Version, File.ReadAllText(link));
+            }
+        }
+
+        static string Texts(Form form) => string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text));
 
         static object Cell(DataGridView grid, string property)
         {
