@@ -1,0 +1,294 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Media2DICOM.Tests
+{
+    /// <summary>
+    /// Load From Database and Export to a server against dcmtk's dcmqrscp on a free loopback port.
+    /// </summary>
+    public class NetworkTests
+    {
+        const string Study1 = "1.2.826.0.1.3680043.2.1", Study2 = "1.2.826.0.1.3680043.2.2";
+
+        [Fact]
+        public void SearchByMrnListsItsStudiesAndImportFillsTheDicomTab()
+        {
+            using (Archive archive = new Archive())
+            using (App app = new App())
+            {
+                archive.Store(Tools.Reference(archive.Folder, "MRN001", Study1, "ACC1"),
+                    Tools.Reference(archive.Folder, "MRN001", Study2, "ACC2"),
+                    Tools.Reference(archive.Folder, "MRN002", "1.2.826.0.1.3680043.2.3", "ACC3"));
+                M2D.Settings.servers.Add(new Server("127.0.0.1", FreePort(), "DOWN", "Not running"));
+                M2D.Settings.servers.Add(archive.Server);
+                ImportImage(app, archive.Folder, 64);
+
+                LoadFromDatabase(app, qr =>
+                {
+                    DataGridView studies = Search(qr, "MRN001");
+                    Assert.Equal(new[] { "ACC1", "ACC2" }, Column(studies, "Accession no.").OrderBy(a => a));
+                    Assert.All(Column(studies, "Patient ID"), id => Assert.Equal("MRN001", id));
+                    DataGridView series = ClickStudy(qr, Column(studies, "Accession no.").IndexOf("ACC2"));
+                    Assert.Equal(Study2 + ".1", Assert.Single(Column(series, "ID")));
+                    ClickRow(series, 0);
+                    Ui.Until(() => Ui.Control<Button>(qr, "importDicomButton").Enabled);
+                    Ui.Click(qr, "importDicomButton");
+                });
+
+                // The server that is not running was reported; the archive was searched after it.
+                Assert.Contains("refused", Assert.Single(Ui.Messages));
+                Assert.Equal("Doe Jane", Text(app, "importedPatientNameField"));
+                Assert.Equal("MRN001", Text(app, "importedMRNField"));
+                Assert.Equal("ACC2", Text(app, "importedAccessionNumberValue"));
+                Assert.Equal(Study2, Text(app, "importedStudyIDField"));
+                // dcmqrscp's series query does not return the description: it comes from the moved file.
+                Assert.Equal("Axial series", Text(app, "importedSeriesDescriptionField"));
+                Assert.Equal("Ref. DICOM Source: ARCHIVE", Text(app, "SourceServerLabel"));
+                Assert.True(app.Control<Button>("nextButtonDicomTab").Enabled);
+                // Closing the window stopped the listener.
+                Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", 104));
+            }
+        }
+
+        [Fact]
+        public void ExportToTheServerArrivesWithItsDescriptionAndNumber()
+        {
+            using (Archive archive = new Archive())
+            using (App app = new App())
+            {
+                M2D.Settings.servers.Add(archive.Server);
+                ImportImage(app, archive.Folder, 64);
+                Ui.Files.Enqueue(new[] { Tools.Reference(archive.Folder) });
+                app.Click("loadLocalDicomButton");
+                app.Control<TextBox>("exportSeriesNumberField").Text = "42";
+                Export(app, archive.Server, "RM2D: Photo");
+
+                Assert.Equal("Done!", app.Control<Label>("exportStatusLabel").Text);
+                string found = archive.FindSeries(Study1);
+                Assert.Single(found.Split('\n').Where(l => l.Contains("Find Response:")));
+                Assert.Contains("(0020,0011) IS [42]", found);
+                // dcmqrscp keeps no Series Description in its index, so findscu cannot return it;
+                // the stored file has it.
+                string stored = Tools.Run("dcmdump", "+P SeriesDescription +P SeriesNumber \"" + Assert.Single(archive.Files()) + "\"");
+                Assert.Contains("[RM2D: Photo]", stored);
+                Assert.Contains("[42]", stored);
+            }
+        }
+
+        [Fact]
+        public void RejectedAssociationIsReportedAndTheSearchGoesOn()
+        {
+            using (Archive archive = new Archive())
+            using (App app = new App())
+            {
+                archive.Store(Tools.Reference(archive.Folder, "MRN001", Study1, "ACC1"));
+                Server wrong = archive.Server;
+                wrong.aeTitle = "NOTARCHIVE";
+                M2D.Settings.servers.Add(wrong);
+                M2D.Settings.servers.Add(archive.Server);
+                ImportImage(app, archive.Folder, 64);
+
+                LoadFromDatabase(app, qr => Assert.Equal(new[] { "ACC1" }, Column(Search(qr, "MRN001"), "Accession no.")));
+
+                Assert.Contains("rejected", Assert.Single(Ui.Messages));
+            }
+        }
+
+        [Fact]
+        public void MoveToAnUnknownClientAETitleFailsAndImportStaysDisabled()
+        {
+            using (Archive archive = new Archive())
+            using (App app = new App())
+            {
+                archive.Store(Tools.Reference(archive.Folder, "MRN001", Study1, "ACC1"));
+                M2D.Settings.servers.Add(archive.Server);
+                app.Control<TextBox>("clientAEField").Text = "STRANGER";
+                ImportImage(app, archive.Folder, 64);
+
+                LoadFromDatabase(app, qr =>
+                {
+                    ClickRow(ClickStudy(qr, 0, Search(qr, "MRN001")), 0);
+                    Ui.Until(() => !Ui.Control<Label>(qr, "statusLabel").Visible);
+                    Assert.False(Ui.Control<Button>(qr, "importDicomButton").Enabled);
+                });
+
+                Assert.Contains("Please confirm your client AE title", Assert.Single(Ui.Messages));
+                Assert.Equal("", Text(app, "importedMRNField"));
+            }
+        }
+
+        /// <summary>
+        /// A JPEG of noise several MB large, sent in PDUs of dcmqrscp's 16 KB maximum, past the
+        /// size warning (0 MB) and the limit.
+        /// </summary>
+        [Theory]
+        [InlineData(DialogResult.Yes, 4000, true)]
+        [InlineData(DialogResult.No, 4000, false)]
+        [InlineData(DialogResult.OK, 0, false)]
+        public void LargeExportIsWarnedLimitedOrArrivesIntact(DialogResult answer, int limit, bool arrives)
+        {
+            using (Archive archive = new Archive())
+            using (App app = new App())
+            {
+                M2D.Settings.servers.Add(archive.Server);
+                app.Control<NumericUpDown>("warningSizeField").Value = 0;
+                app.Control<NumericUpDown>("limitSizeField").Value = limit;
+                ImportImage(app, archive.Folder, 2600);
+                byte[] jpeg = File.ReadAllBytes(Project.asset.converted_paths[0]);
+                Assert.True(jpeg.Length > 3000000, jpeg.Length + " bytes");
+                Ui.Files.Enqueue(new[] { Tools.Reference(archive.Folder) });
+                app.Click("loadLocalDicomButton");
+                Ui.MessageAnswers.Enqueue(answer);
+                Export(app, archive.Server, "RM2D: Large");
+
+                Assert.Contains(limit == 0 ? "exceeds your limit" : "exceeds your warning level", Assert.Single(Ui.Messages));
+                Assert.Equal(arrives ? "Done!" : "Conversion cancelled.", app.Control<Label>("exportStatusLabel").Text);
+                Assert.Equal(arrives ? 1 : 0, archive.Files().Length);
+                if (!arrives) return;
+                // dcmdump writes each pixel data fragment to a file: the offset table, then the JPEG.
+                string pixels = Directory.CreateDirectory(Path.Combine(archive.Folder, "pixels")).FullName;
+                Tools.Run("dcmdump", "+W \"" + pixels + "\" \"" + archive.Files()[0] + "\"");
+                byte[] fragment = File.ReadAllBytes(Directory.GetFiles(pixels, "*.1.raw").Single());
+                Assert.Equal(jpeg, fragment.Take(jpeg.Length));
+            }
+        }
+
+        static void ImportImage(App app, string folder, int side)
+        {
+            string file = Path.Combine(folder, "photo" + side + ".png");
+            using (Bitmap bitmap = new Bitmap(side, side, PixelFormat.Format24bppRgb))
+            {
+                BitmapData data = bitmap.LockBits(new Rectangle(0, 0, side, side), ImageLockMode.WriteOnly, bitmap.PixelFormat);
+                byte[] noise = new byte[data.Stride * side];
+                new Random(side).NextBytes(noise);
+                Marshal.Copy(noise, 0, data.Scan0, noise.Length);
+                bitmap.UnlockBits(data);
+                bitmap.Save(file, ImageFormat.Png);
+            }
+            Ui.Files.Enqueue(new[] { file });
+            app.Click("selectVideoButton");
+        }
+
+        /// <summary>
+        /// Opens FormDicomQR with the DICOM tab's button and drives it; the window is closed (which
+        /// stops the listener) even when the steps fail, and their failure is raised here.
+        /// </summary>
+        static void LoadFromDatabase(App app, Action<Form> steps)
+        {
+            ExceptionDispatchInfo failure = null;
+            Ui.Windows.Enqueue(qr =>
+            {
+                try { steps(qr); }
+                catch (Exception e) { failure = ExceptionDispatchInfo.Capture(e); }
+                if (qr.Visible) qr.Close();
+            });
+            app.Click("loadRemoteDicomButton");
+            failure?.Throw();
+        }
+
+        static DataGridView Search(Form qr, string mrn)
+        {
+            Ui.Control<TextBox>(qr, "mrnSearch").Text = mrn;
+            Ui.Click(qr, "searchButton");
+            Ui.Until(() => Ui.Control<Button>(qr, "searchButton").Enabled);
+            return Ui.Control<DataGridView>(qr, "studyResultsGrid");
+        }
+
+        static DataGridView ClickStudy(Form qr, int row, DataGridView studies = null)
+        {
+            ClickRow(studies ?? Ui.Control<DataGridView>(qr, "studyResultsGrid"), row);
+            DataGridView series = Ui.Control<DataGridView>(qr, "seriesResultsGrid");
+            Ui.Until(() => series.Rows.Count > 0);
+            return series;
+        }
+
+        static void ClickRow(DataGridView grid, int row)
+        {
+            grid.ClearSelection();
+            grid.Rows[row].Selected = true;
+            Ui.Call(grid, "OnCellClick", new DataGridViewCellEventArgs(0, row));
+        }
+
+        static List<string> Column(DataGridView grid, string header)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[header].Value.ToString()).ToList();
+        }
+
+        static void Export(App app, Server server, string description)
+        {
+            app.Click("nextButtonDicomTab");
+            app.Control<TextBox>("exportSeriesDescriptionField").Text = description;
+            ComboBox output = app.Control<ComboBox>("exportOutputDropdown");
+            output.SelectedItem = server;
+            Ui.Call(output, "OnSelectionChangeCommitted", EventArgs.Empty);
+            app.Click("exportOutputButton");
+            Label status = app.Control<Label>("exportStatusLabel");
+            Ui.Until(() => status.Text == "Done!" || status.Text == "Conversion cancelled.", 60);
+        }
+
+        static string Text(App app, string control) => app.Control<Control>(control).Text;
+
+        static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// dcmqrscp with the repository's configuration, storing in a scratch folder; killed on Dispose.
+        /// </summary>
+        sealed class Archive : IDisposable
+        {
+            public readonly string Folder = Path.Combine(Path.GetTempPath(), "m2d-net-" + Guid.NewGuid().ToString("N"));
+            readonly string storage;
+            readonly int port = FreePort();
+            readonly Process process;
+
+            public Server Server => new Server("127.0.0.1", port, "ARCHIVE", "Test archive");
+
+            public Archive()
+            {
+                storage = Directory.CreateDirectory(Path.Combine(Folder, "storage")).FullName;
+                string config = null;
+                for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); config == null; d = d.Parent)
+                {
+                    if (File.Exists(Path.Combine(d.FullName, "tests", "dcmqrscp.cfg"))) config = Path.Combine(d.FullName, "tests", "dcmqrscp.cfg");
+                }
+                process = Process.Start(new ProcessStartInfo("dcmqrscp", "-c \"" + config + "\" +xy " + port) { WorkingDirectory = storage, UseShellExecute = false });
+                Ui.Until(() =>
+                {
+                    try { using (new TcpClient("127.0.0.1", port)) return true; }
+                    catch (SocketException) { return false; }
+                }, 10);
+            }
+
+            public void Store(params string[] files) => Tools.Run("storescu", "-aec ARCHIVE 127.0.0.1 " + port + " \"" + string.Join("\" \"", files) + "\"");
+
+            public string FindSeries(string study) => Tools.Run("findscu", "-v -S -aec ARCHIVE -k QueryRetrieveLevel=SERIES -k StudyInstanceUID=" + study
+                + " -k SeriesInstanceUID -k SeriesNumber -k SeriesDescription 127.0.0.1 " + port);
+
+            public string[] Files() => Directory.GetFiles(storage, "*.dcm");
+
+            public void Dispose()
+            {
+                process.Kill();
+                process.WaitForExit();
+                Directory.Delete(Folder, true);
+            }
+        }
+    }
+}
