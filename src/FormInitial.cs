@@ -1135,7 +1135,7 @@ namespace Media2DICOM
                     if (t.Name == "startTimeSlider")
                     {
                         // Keeps the start marker at least one marker width left of the end marker.
-                        if (newLocation.X < panel2.Location.X - t.Width)
+                        if (newLocation.X < endTimeSlider.Location.X - t.Width)
                         {
                             // The start marker maps over deltaPoint minus its own width: 288 - 10
                             // = 278 px, the range slider's width. Example: X = 202 gives (202 -
@@ -1161,7 +1161,7 @@ namespace Media2DICOM
                     {
                         // Keeps the end marker at least one marker width right of the start
                         // marker.
-                        if (newLocation.X > panel1.Location.X + t.Width)
+                        if (newLocation.X > startTimeSlider.Location.X + t.Width)
                         {
                             float maxsliderpoint = (deltaPoint);
                             // The end marker maps over the full deltaPoint. Example: X = 207 gives
