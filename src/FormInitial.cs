@@ -1351,9 +1351,9 @@ namespace Media2DICOM
             // ..., 890 and reported as 0 to 89.
             int acceptedFrameCount = frameCount / extractionRate;
             if (worker.CancellationPending) return;
-            // The indexed read positions the reader at the start frame. The loop then reads frames
-            // sequentially from there.
-            reader.ReadVideoFrame(startingFrame);
+            // The indexed read returns the frame before the start, so the loop's first sequential
+            // read is the start frame.
+            if (startingFrame > 0) reader.ReadVideoFrame(startingFrame - 1);
             // The reader is disposed when extraction ends; videoProcessButton_Click loads a new
             // one for each run.
             using (reader)
