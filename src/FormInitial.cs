@@ -1309,6 +1309,9 @@ namespace Media2DICOM
 
             // set up bgworker event trigger for ui updates
             SetState(UI.States.Loading);
+            // Frames of an earlier run are removed, so OnChange lists only this run's frames.
+            foreach (string f in Directory.GetFiles(M2D.Settings.assetCache)) File.Delete(f);
+            Project.asset.converted_paths.Clear();
             // A new reader is opened for each run; GetVideoFrames disposes it.
             videoReader = Converter.LoadVideo(Project.asset.source_path);
             frameGeneratorBGWorker.DoWork += new DoWorkEventHandler(GetVideoFrames);
