@@ -1267,8 +1267,8 @@ namespace Media2DICOM
             maxFrameTime = ((float)selectionRangeSlider1.SelectedMax / (float)maxRange) * Project.video.frame_count;
             minFrameTime = ((float)selectionRangeSlider1.SelectedMin / (float)maxRange) * Project.video.frame_count;
             // Example: SelectedMin 0, SelectedMax 500000 and 1800 frames give 900 frames. Sampling
-            // 3 of 30 fps keeps 900 * 3 / 30 = 90.
-            int marginalFrames = (int)(((int)maxFrameTime - (int)minFrameTime) * ((float)Project.video.sample_rate / (float)Project.video.frame_rate));
+            // 3 of 30 fps keeps every tenth, 900 / 10 = 90, as GetVideoFrames counts them.
+            int marginalFrames = ((int)maxFrameTime - (int)minFrameTime) / (Project.video.frame_rate / Project.video.sample_rate);
             estimatedFramesField.Text = marginalFrames.ToString();
         }
 
