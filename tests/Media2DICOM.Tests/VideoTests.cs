@@ -1,0 +1,256 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Media2DICOM.Tests
+{
+    /// <summary>
+    /// A 4-second, 30 fps testsrc mp4 (every frame different) taken through the Edit Media tab.
+    /// </summary>
+    public class VideoTests
+    {
+        [Fact]
+        public void SelectingAnMp4ShowsItsTimesAndEstimate()
+        {
+            using (App app = Open())
+            {
+                Assert.Equal("00:00:04:000", Text(app, "runtimeField"));
+                Assert.Equal("30", Text(app, "frameRateField"));
+                Assert.Equal("00:00:00:000", Text(app, "StartTimeField"));
+                Assert.Equal("00:00:04:000", Text(app, "endTimeLabel"));
+                Assert.Equal("00:00:04:000", Text(app, "totalTimeLabel"));
+                Assert.Equal(3, app.Control<NumericUpDown>("sampleRateField").Value);
+                Assert.Equal("12", Text(app, "estimatedFramesField"));
+            }
+        }
+
+        [Fact]
+        public void PlayMovesTheCurrentTimeAndLoopsInsideTheSelection()
+        {
+            using (App app = Open())
+            {
+                app.Control<TrackBar>("volumeSlider").Value = 4;
+                Assert.Equal(4, ((AxWMPLib.AxWindowsMediaPlayer)Ui.Get(app.Form, "videoPlayer")).settings.volume);
+                Drag(app, "endTimeSlider", 0.5);
+                app.Click("videoPlayButton");
+                Assert.Equal("Pause", Text(app, "videoPlayButton"));
+                // Time moves on, never past the end marker at 2 s, and goes back to the start.
+                double last = 0, max = 0;
+                bool looped = false;
+                Ui.Until(() =>
+                {
+                    double now = Seconds(Text(app, "currentTimeLabel"));
+                    max = Math.Max(max, now);
+                    looped |= max > 1.5 && now < last;
+                    last = now;
+                    return looped;
+                }, 10);
+                Assert.True(max <= 2.1, "played to " + max);
+                app.Click("videoPlayButton");
+                string paused = Text(app, "currentTimeLabel");
+                Pump(300);
+                Assert.Equal(paused, Text(app, "currentTimeLabel"));
+                Assert.Equal("Play", Text(app, "videoPlayButton"));
+            }
+        }
+
+        [Fact]
+        public void ScrubbingTheSliderSeeksAndPlaysOnRelease()
+        {
+            using (App app = Open())
+            {
+                Control slider = app.Control<Control>("selectionRangeSlider1");
+                MouseEventArgs half = new MouseEventArgs(MouseButtons.Left, 1, slider.Width / 2, 5, 0);
+                Ui.Call(slider, "OnMouseDown", half);
+                Ui.Call(slider, "OnMouseMove", half);
+                Assert.Equal("00:00:02:000", Text(app, "currentTimeLabel"));
+                var player = (AxWMPLib.AxWindowsMediaPlayer)Ui.Get(app.Form, "videoPlayer");
+                Assert.Equal(2.0, player.Ctlcontrols.currentPosition, 2);
+                Ui.Call(slider, "OnMouseUp", half);
+                Assert.Equal("Pause", Text(app, "videoPlayButton"));
+                Ui.Until(() => Seconds(Text(app, "currentTimeLabel")) > 2.2, 10);
+            }
+        }
+
+        [Fact]
+        public void DraggingTheMarkersMovesTheTimesAndTheEstimate()
+        {
+            using (App app = Open())
+            {
+                Drag(app, "endTimeSlider", 0.5);
+                Assert.Equal("00:00:02:000", Text(app, "endTimeLabel"));
+                Assert.Equal("6", Text(app, "estimatedFramesField"));
+                Drag(app, "startTimeSlider", 0.25);
+                Assert.Equal("00:00:01:000", Text(app, "StartTimeField"));
+                Assert.Equal("3", Text(app, "estimatedFramesField"));
+                Drag(app, "startTimeSlider", 0.75);
+                Assert.Equal("00:00:01:000", Text(app, "StartTimeField"));
+                Assert.Equal("3", Text(app, "estimatedFramesField"));
+            }
+        }
+
+        [Fact]
+        public void CreateFramesWritesTheEstimateAndNextLeadsToTheExportPreview()
+        {
+            using (App app = Open())
+            {
+                string[] frames = CreateFrames(app);
+                Assert.Equal(12, frames.Length);
+                Assert.Equal(100, app.Control<ProgressBar>("generateFramesProgress").Value);
+                Assert.Equal("Create Frames", Text(app, "videoProcessButton"));
+                Assert.Equal(Enumerable.Range(0, 12).Select(i => 10 * i), Match(app, frames));
+
+                app.Click("nextButtonVideoTab");
+                Assert.Equal("dicomTab", app.Control<TabControl>("tabControl").SelectedTab.Name);
+                Ui.Files.Enqueue(new[] { Tools.Reference(app.Folder) });
+                app.Click("loadLocalDicomButton");
+                app.Click("nextButtonDicomTab");
+                PictureBox preview = app.Control<PictureBox>("previewFrameBox");
+                Assert.Equal(frames[0], preview.ImageLocation);
+                app.Click("nextFrameButton");
+                Assert.Equal(frames[1], preview.ImageLocation);
+                Assert.Equal("2", Text(app, "currentFrameLabel"));
+                app.Click("previousFrameButton");
+                app.Click("previousFrameButton");
+                Assert.Equal(frames[11], preview.ImageLocation);
+                Assert.Equal("12", Text(app, "currentFrameLabel"));
+            }
+        }
+
+        [Fact]
+        public void CancelDuringARunLeavesNoFrames()
+        {
+            using (App app = Open())
+            {
+                string cache = M2D.Settings.assetCache;
+                app.Click("videoProcessButton");
+                Assert.Equal("Cancel Conversion", Text(app, "videoProcessButton"));
+                // The worker waits on its first progress report until the window pumps, so the
+                // cancel lands in the middle of the run.
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (Directory.GetFiles(cache).Length == 0 && DateTime.Now < end) Thread.Sleep(10);
+                app.Click("videoProcessButton");
+                Ui.Until(() => Text(app, "generateFramesLabel") == "Operation cancelled");
+                Assert.Empty(Directory.GetFiles(M2D.Settings.assetCache));
+                Assert.Empty(Project.video.converted_paths);
+                Assert.False(app.Control<Button>("nextButtonVideoTab").Enabled);
+                Assert.Equal("Create Frames", Text(app, "videoProcessButton"));
+            }
+        }
+
+        [Fact]
+        public void ASecondRunMakesTheEstimatedFramesFromTheMarkersAtTheStep()
+        {
+            using (App app = Open())
+            {
+                CreateFrames(app);
+                // 1 s to 3 s is frames 30 to 90; sample rate 7 is every fourth frame.
+                Drag(app, "endTimeSlider", 0.75);
+                Drag(app, "startTimeSlider", 0.25);
+                app.Control<NumericUpDown>("sampleRateField").Value = 7;
+                Assert.Equal("15", Text(app, "estimatedFramesField"));
+                string[] frames = CreateFrames(app);
+                Assert.Equal("15", Text(app, "totalFramesLabel"));
+                Assert.Equal(Enumerable.Range(0, 15).Select(i => 30 + 4 * i), Match(app, frames));
+            }
+        }
+
+        [Theory]
+        [InlineData(4, 4, "17")]
+        [InlineData(20, 20, "120")]
+        [InlineData(0, 30, "120")]
+        [InlineData(31, 30, "120")]
+        public void SampleRateBecomesAWholeStepOfTheFrameRate(int typed, int shown, string estimate)
+        {
+            using (App app = Open())
+            {
+                NumericUpDown field = app.Control<NumericUpDown>("sampleRateField");
+                field.Value = typed;
+                Assert.Equal(shown, field.Value);
+                Assert.Equal(estimate, Text(app, "estimatedFramesField"));
+            }
+        }
+
+        static App Open()
+        {
+            App app = new App();
+            Tools.Run("ffmpeg", "-v error -f lavfi -i testsrc=duration=4:size=160x120:rate=30 -pix_fmt yuv420p x.mp4", app.Folder);
+            Ui.Files.Enqueue(new[] { Path.Combine(app.Folder, "x.mp4") });
+            app.Click("selectVideoButton");
+            return app;
+        }
+
+        static string Text(App app, string control) => app.Control<Control>(control).Text;
+
+        static double Seconds(string time) => TimeSpan.ParseExact(time, @"hh\:mm\:ss\:fff", null).TotalSeconds;
+
+        static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            Ui.Until(() => DateTime.Now > end);
+        }
+
+        /// <summary>
+        /// Drags a marker to a fraction of the timeline, as the mouse does: down, move by e.X
+        /// relative to the marker, up.
+        /// </summary>
+        static void Drag(App app, string marker, double fraction)
+        {
+            Control m = app.Control<Control>(marker);
+            Point start = (Point)Ui.Get(app.Form, "startPoint");
+            int width = (int)Ui.Get(app.Form, "deltaPoint") - (marker == "startTimeSlider" ? m.Width : 0);
+            int x = start.X + (int)Math.Round(fraction * width) - m.Location.X;
+            Ui.Call(m, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 5, 0));
+            Ui.Call(m, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x, 5, 0));
+            Ui.Call(m, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
+        }
+
+        /// <summary>
+        /// Clicks Create Frames and waits for the run to end; returns the frames it lists.
+        /// </summary>
+        static string[] CreateFrames(App app)
+        {
+            app.Click("videoProcessButton");
+            Ui.Until(() => Text(app, "generateFramesLabel") == "Complete!" && !(bool)Ui.Get(app.Form, "instanceRunning"));
+            Assert.True(app.Control<Button>("nextButtonVideoTab").Enabled);
+            Assert.All(Project.video.converted_paths, p => Assert.True(File.Exists(p), p));
+            return Project.video.converted_paths.ToArray();
+        }
+
+        /// <summary>
+        /// For each written frame, the index of the source frame (as ffmpeg decodes them) it looks
+        /// most like.
+        /// </summary>
+        static int[] Match(App app, string[] frames)
+        {
+            string folder = Path.Combine(app.Folder, "src");
+            Directory.CreateDirectory(folder);
+            Tools.Run("ffmpeg", "-v error -i ../x.mp4 %03d.png", folder);
+            int[][] sources = Directory.GetFiles(folder).OrderBy(f => f).Select(Pixels).ToArray();
+            return frames.Select(Pixels).Select(f => Enumerable.Range(0, sources.Length)
+                .OrderBy(i => f.Zip(sources[i], (a, b) => Math.Abs(a - b)).Sum()).First()).ToArray();
+        }
+
+        /// <summary>
+        /// Every fourth pixel's channels.
+        /// </summary>
+        static int[] Pixels(string file)
+        {
+            using (Bitmap b = new Bitmap(file))
+            {
+                int[] p = new int[(b.Width / 4) * (b.Height / 4) * 3];
+                for (int x = 0, n = 0; x < b.Width / 4; x++)
+                    for (int y = 0; y < b.Height / 4; y++)
+                    {
+                        Color c = b.GetPixel(x * 4, y * 4);
+                        p[n++] = c.R; p[n++] = c.G; p[n++] = c.B;
+                    }
+                return p;
+            }
+        }
+    }
+}
