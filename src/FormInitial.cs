@@ -1267,8 +1267,10 @@ namespace Media2DICOM
             maxFrameTime = ((float)selectionRangeSlider1.SelectedMax / (float)maxRange) * Project.video.frame_count;
             minFrameTime = ((float)selectionRangeSlider1.SelectedMin / (float)maxRange) * Project.video.frame_count;
             // Example: SelectedMin 0, SelectedMax 500000 and 1800 frames give 900 frames. Sampling
-            // 3 of 30 fps keeps every tenth, 900 / 10 = 90, as GetVideoFrames counts them.
-            int marginalFrames = ((int)maxFrameTime - (int)minFrameTime) / (Project.video.frame_rate / Project.video.sample_rate);
+            // 3 of 30 fps keeps every tenth from the first, 900 / 10 = 90 rounded up, as
+            // GetVideoFrames counts them.
+            int step = Project.video.frame_rate / Project.video.sample_rate;
+            int marginalFrames = ((int)maxFrameTime - (int)minFrameTime + step - 1) / step;
             estimatedFramesField.Text = marginalFrames.ToString();
         }
 
@@ -1352,7 +1354,7 @@ namespace Media2DICOM
             int frameCount = Math.Abs(maxFrame - startingFrame);
             // Number of saved frames. Example: 900 frames at step 10 give 90, saved at i = 0, 10,
             // ..., 890 and reported as 0 to 89.
-            int acceptedFrameCount = frameCount / extractionRate;
+            int acceptedFrameCount = (frameCount + extractionRate - 1) / extractionRate;
             if (worker.CancellationPending) return;
             // The indexed read returns the frame before the start, so the loop's first sequential
             // read is the start frame.
