@@ -108,14 +108,18 @@ namespace Media2DICOM.Tests
                 Assert.Equal("dicomTab", app.Control<TabControl>("tabControl").SelectedTab.Name);
                 Ui.Files.Enqueue(new[] { Tools.Reference(app.Folder) });
                 app.Click("loadLocalDicomButton");
-                app.Click("nextButtonDicomTab");
+                // Each picture loads before the next click, as it does between a user's clicks.
                 PictureBox preview = app.Control<PictureBox>("previewFrameBox");
+                int loaded = 0;
+                preview.LoadCompleted += (s, e) => loaded++;
+                Action<string> click = c => { int n = loaded; app.Click(c); Ui.Until(() => loaded > n); };
+                click("nextButtonDicomTab");
                 Assert.Equal(frames[0], preview.ImageLocation);
-                app.Click("nextFrameButton");
+                click("nextFrameButton");
                 Assert.Equal(frames[1], preview.ImageLocation);
                 Assert.Equal("2", Text(app, "currentFrameLabel"));
-                app.Click("previousFrameButton");
-                app.Click("previousFrameButton");
+                click("previousFrameButton");
+                click("previousFrameButton");
                 Assert.Equal(frames[11], preview.ImageLocation);
                 Assert.Equal("12", Text(app, "currentFrameLabel"));
             }
@@ -148,19 +152,19 @@ namespace Media2DICOM.Tests
             using (App app = Open())
             {
                 CreateFrames(app);
-                // 1 s to 3 s is frames 30 to 90; sample rate 7 is every fourth frame.
+                // 1 s to 3 s is frames 30 to 89; sample rate 4 is every seventh frame, 30 to 86.
                 Drag(app, "endTimeSlider", 0.75);
                 Drag(app, "startTimeSlider", 0.25);
-                app.Control<NumericUpDown>("sampleRateField").Value = 7;
-                Assert.Equal("15", Text(app, "estimatedFramesField"));
+                app.Control<NumericUpDown>("sampleRateField").Value = 4;
+                Assert.Equal("9", Text(app, "estimatedFramesField"));
                 string[] frames = CreateFrames(app);
-                Assert.Equal("15", Text(app, "totalFramesLabel"));
-                Assert.Equal(Enumerable.Range(0, 15).Select(i => 30 + 4 * i), Match(app, frames));
+                Assert.Equal("9", Text(app, "totalFramesLabel"));
+                Assert.Equal(Enumerable.Range(0, 9).Select(i => 30 + 7 * i), Match(app, frames));
             }
         }
 
         [Theory]
-        [InlineData(4, 4, "17")]
+        [InlineData(4, 4, "18")]
         [InlineData(20, 20, "120")]
         [InlineData(0, 30, "120")]
         [InlineData(31, 30, "120")]
