@@ -87,6 +87,7 @@ namespace Media2DICOM.Tests
                 Drag(app, "startTimeSlider", 0.25);
                 Assert.Equal("00:00:01:000", Text(app, "StartTimeField"));
                 Assert.Equal("3", Text(app, "estimatedFramesField"));
+                // Past the end marker the start marker does not follow.
                 Drag(app, "startTimeSlider", 0.75);
                 Assert.Equal("00:00:01:000", Text(app, "StartTimeField"));
                 Assert.Equal("3", Text(app, "estimatedFramesField"));
