@@ -1138,7 +1138,7 @@ namespace Media2DICOM
                     if (t.Name == "startTimeSlider")
                     {
                         // Keeps the start marker at least one marker width left of the end marker.
-                        if (newLocation.X < panel2.Location.X - t.Width)
+                        if (newLocation.X < endTimeSlider.Location.X - t.Width)
                         {
                             // The start marker maps over deltaPoint minus its own width: 288 - 10
                             // = 278 px, the range slider's width. Example: X = 202 gives (202 -
@@ -1164,7 +1164,7 @@ namespace Media2DICOM
                     {
                         // Keeps the end marker at least one marker width right of the start
                         // marker.
-                        if (newLocation.X > panel1.Location.X + t.Width)
+                        if (newLocation.X > startTimeSlider.Location.X + t.Width)
                         {
                             float maxsliderpoint = (deltaPoint);
                             // The end marker maps over the full deltaPoint. Example: X = 207 gives
@@ -1270,8 +1270,10 @@ namespace Media2DICOM
             maxFrameTime = ((float)selectionRangeSlider1.SelectedMax / (float)maxRange) * Project.video.frame_count;
             minFrameTime = ((float)selectionRangeSlider1.SelectedMin / (float)maxRange) * Project.video.frame_count;
             // Example: SelectedMin 0, SelectedMax 500000 and 1800 frames give 900 frames. Sampling
-            // 3 of 30 fps keeps 900 * 3 / 30 = 90.
-            int marginalFrames = (int)(((int)maxFrameTime - (int)minFrameTime) * ((float)Project.video.sample_rate / (float)Project.video.frame_rate));
+            // 3 of 30 fps keeps every tenth from the first, 900 / 10 = 90 rounded up, as
+            // GetVideoFrames counts them.
+            int step = Project.video.frame_rate / Project.video.sample_rate;
+            int marginalFrames = ((int)maxFrameTime - (int)minFrameTime + step - 1) / step;
             estimatedFramesField.Text = marginalFrames.ToString();
         }
 
@@ -1312,6 +1314,9 @@ namespace Media2DICOM
 
             // set up bgworker event trigger for ui updates
             SetState(UI.States.Loading);
+            // Frames of an earlier run are removed, so OnChange lists only this run's frames.
+            foreach (string f in Directory.GetFiles(M2D.Settings.assetCache)) File.Delete(f);
+            Project.asset.converted_paths.Clear();
             // A new reader is opened for each run; GetVideoFrames disposes it.
             videoReader = Converter.LoadVideo(Project.asset.source_path);
             frameGeneratorBGWorker.DoWork += new DoWorkEventHandler(GetVideoFrames);
@@ -1352,11 +1357,11 @@ namespace Media2DICOM
             int frameCount = Math.Abs(maxFrame - startingFrame);
             // Number of saved frames. Example: 900 frames at step 10 give 90, saved at i = 0, 10,
             // ..., 890 and reported as 0 to 89.
-            int acceptedFrameCount = frameCount / extractionRate;
+            int acceptedFrameCount = (frameCount + extractionRate - 1) / extractionRate;
             if (worker.CancellationPending) return;
-            // The indexed read positions the reader at the start frame. The loop then reads frames
-            // sequentially from there.
-            reader.ReadVideoFrame(startingFrame);
+            // The indexed read returns the frame before the start, so the loop's first sequential
+            // read is the start frame.
+            if (startingFrame > 0) reader.ReadVideoFrame(startingFrame - 1);
             // The reader is disposed when extraction ends; videoProcessButton_Click loads a new
             // one for each run.
             using (reader)
