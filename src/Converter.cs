@@ -50,7 +50,7 @@ namespace Media2DICOM
             // Study ID values may hold at most 16 characters.
             if (id.Length > 16)
             {
-                id = id.Substring(0, 15);
+                id = id.Substring(0, 16);
             }
 
             dataset.Add(new DicomTag(0x0020, 0x10), id);
