@@ -221,9 +221,9 @@ namespace Media2DICOM
 
             String uid = uid_builder.ToString();
 
-            // DICOM UIDs are limited to 64 characters. On overflow the last dot-separated
-            // component (ticks or model group part) is removed.
-            if (uid.Length > 64)
+            // DICOM UIDs are limited to 64 characters, the counter appended below included. On
+            // overflow the last dot-separated component (ticks or model group part) is removed.
+            if (uid.Length + (constant ? 0 : ("." + Project.count).Length) > 64)
             {
                 uid_builder.Length = 60;
                 int lindex = uid.LastIndexOf('.');
