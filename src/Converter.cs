@@ -235,8 +235,10 @@ namespace Media2DICOM
             if (!constant)
                 uid += "." + Project.count++;
 
-            if (uid.Length > 64) {
-                uid = uid.Substring(0, 63);    
+            // A reference root too long to leave room for the parts above gives way to the
+            // program's own root, so the instance and counter parts stay.
+            if (uid.Length > 64 && id != M2D.MineliaUID) {
+                return GenerateUID(type, name, "", study, series, constant);
             }
 
             return new DicomUID(uid.ToString(), name, type, false);
