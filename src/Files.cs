@@ -112,7 +112,7 @@ namespace Media2DICOM
         {
             // The expected marker that DICOM files carry right after their 128-byte preamble.
             var magic_number = new byte[] { 0x44, 0x49, 0x43, 0x4D };
-            FileStream f = new FileStream(path, FileMode.Open);
+            FileStream f = new FileStream(path, FileMode.Open, FileAccess.Read);
             byte[] data = new byte[4];
             f.Seek(128, SeekOrigin.Begin);
             // A file shorter than 132 bytes leaves trailing zeros in data, so the check returns
