@@ -785,6 +785,8 @@ namespace Media2DICOM
             // the whole export with nothing written.
             foreach(Asset m in Project.assets){
                 exportFileDialog.Title = string.Format("Export {0} as a DICOM ({1}/{2})", m.file_name, i, Project.assets.Count);
+                // The dialog keeps the name last picked; cleared, a cancel leaves the name empty.
+                exportFileDialog.FileName = "";
                 exportFileDialog.ShowDialog();
                 m.output_path = exportFileDialog.FileName;
                 if (string.IsNullOrEmpty(m.output_path))
