@@ -50,7 +50,7 @@ namespace Media2DICOM
             // Study ID values may hold at most 16 characters.
             if (id.Length > 16)
             {
-                id = id.Substring(0, 15);
+                id = id.Substring(0, 16);
             }
 
             dataset.Add(new DicomTag(0x0020, 0x10), id);
@@ -221,9 +221,9 @@ namespace Media2DICOM
 
             String uid = uid_builder.ToString();
 
-            // DICOM UIDs are limited to 64 characters. On overflow the last dot-separated
-            // component (ticks or model group part) is removed.
-            if (uid.Length > 64)
+            // DICOM UIDs are limited to 64 characters, the counter appended below included. On
+            // overflow the last dot-separated component (ticks or model group part) is removed.
+            if (uid.Length + (constant ? 0 : ("." + Project.count).Length) > 64)
             {
                 uid_builder.Length = 60;
                 int lindex = uid.LastIndexOf('.');
@@ -235,8 +235,10 @@ namespace Media2DICOM
             if (!constant)
                 uid += "." + Project.count++;
 
-            if (uid.Length > 64) {
-                uid = uid.Substring(0, 63);    
+            // A reference root too long to leave room for the parts above gives way to the
+            // program's own root, so the instance and counter parts stay.
+            if (uid.Length > 64 && id != M2D.MineliaUID) {
+                return GenerateUID(type, name, "", study, series, constant);
             }
 
             return new DicomUID(uid.ToString(), name, type, false);
