@@ -262,7 +262,7 @@ namespace Media2DICOM
                 nextFrameButton.Visible = false;
                 previousFrameButton.Visible = false;
 
-                BindingSource source1 = new BindingSource();
+                BindingSource source1 = new BindingSource(new List<Model>(), "");
                 foreach (Asset m in Project.assets) {
                     source1.Add(m);
                 }
@@ -518,7 +518,7 @@ namespace Media2DICOM
         }
         public void BuildGrid()
         {
-            BindingSource source1 = new BindingSource();
+            BindingSource source1 = new BindingSource(new List<Model>(), "");
             foreach (Asset m in Project.assets)
             {
                 source1.Add(m);
