@@ -267,9 +267,10 @@ namespace Media2DICOM
                     source1.Add(m);
                 }
                 
-                BuildGrid();
-                // Models need no frame extraction, so they count as edited at once.
+                // Models need no frame extraction, so they count as edited at once. The grid is
+                // built once its tab shows, since showing it rebuilds the columns under Mono.
                 SetState(UI.States.EditedMedia);
+                BuildGrid();
                 return;
             }
             else if (Project.asset.file_type == FileType.image)
@@ -524,8 +525,10 @@ namespace Media2DICOM
                 source1.Add(m);
             }
             modelAssetGrid.DataSource = source1;
-            // Column names are the bound asset's property names. The indexer returns null for a
-            // missing name, so renaming a property breaks these lines.
+            // Column names are the bound asset's property names (Mono names them by display name,
+            // so they are set here, keeping the header). The indexer returns null for a missing
+            // name, so renaming a property breaks these lines.
+            foreach (DataGridViewColumn c in modelAssetGrid.Columns) { string header = c.HeaderText; c.Name = c.DataPropertyName; c.HeaderText = header; }
             modelAssetGrid.Columns["file_name"].DisplayIndex=0;
             modelAssetGrid.Columns["burned_annotation"].DisplayIndex=4;
             modelAssetGrid.Columns["file_name"].Width=100;
