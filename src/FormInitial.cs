@@ -1506,6 +1506,8 @@ namespace Media2DICOM
             Model asset = (Model)modelAssetGrid.CurrentRow.DataBoundItem;
             FormEditModel popup = new FormEditModel(modelAssetGrid, asset);
             popup.ShowDialog();
+            // Repaints the colour swatches, which Refresh alone leaves at the old colour.
+            UpdateGrid();
         }
 
         private void removeModelButton_Click(object sender, EventArgs e)
