@@ -1734,8 +1734,11 @@ namespace Media2DICOM
                     if (Project.asset.file_type == FileType.image || Project.asset.file_type == FileType.video)
                     {
                         // Requires at least one preview. The multi-image controls show only when
-                        // there is more than one.
+                        // there is more than one. Paging starts again at the first preview.
                         previewFrameBox.ImageLocation = Project.image_previews[0];
+                        currentFrame = 0;
+                        currentFrameLabel.Text = "1";
+                        maxFrameLabel.Text = Project.image_previews.Count.ToString();
                         if (Project.image_previews.Count > 1)
                         {
                             ShowMultiImageInterface(true);
