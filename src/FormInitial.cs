@@ -250,10 +250,12 @@ namespace Media2DICOM
                         Project.assets.Add(new Image(path));
                         break;
                     default:
-                        Project.assets.Add(new Asset(path));
+                        // The constructor shows the "Incorrect MIME Type" warning; the file is left out.
+                        new Asset(path);
                         break;
                 }
             } 
+            if (Project.assets.Count == 0) return; // Every file was refused
 
             // The first asset decides the flow. Models go to the model grid, images skip editing,
             // and only a video continues below.
