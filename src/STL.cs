@@ -21,9 +21,9 @@ namespace Media2DICOM
         string ASCIItoBinary(string file_path)
         {
 
-            // Always the same "output.stl" in the asset cache, so converting a second ASCII file
-            // overwrites the first result.
-            string path = Path.Combine(M2D.Settings.assetCache, string.Format("{0}.stl", "output"));
+            // Named "<name>.stl" in the asset cache. Two ASCII files with the same base name write
+            // the same file.
+            string path = Path.Combine(M2D.Settings.assetCache, string.Format("{0}.stl", file_name));
             QuantumConcepts.Formats.StereoLithography.STLDocument doc = 
             QuantumConcepts.Formats.StereoLithography.STLDocument.Open(file_path);
             doc.SaveAsBinary(path);
