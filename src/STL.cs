@@ -34,10 +34,10 @@ namespace Media2DICOM
         bool IsASCIISTL(string file_path)
         {
             // Each First or ElementAt call re-enumerates and reopens the file. An empty file
-            // throws on First, and a one-line file throws on ElementAt(1).
+            // throws on First; a one-line file (a binary one need hold no line break) is binary.
             IEnumerable<string> stl_file = File.ReadLines(file_path);
             if (stl_file.First().Contains("solid ") == false) return false;
-            if (stl_file.ElementAt(1).Contains("facet ") == false) return false;
+            if ((stl_file.ElementAtOrDefault(1) ?? "").Contains("facet ") == false) return false;
             return true;
         }
     }
