@@ -57,6 +57,7 @@ namespace Media2DICOM
             this.opacityTextBox.TabIndex = 7;
             this.opacityTextBox.Text = "1";
             this.opacityTextBox.TextChanged += new System.EventHandler(this.opacityTextBox_TextChanged);
+            this.opacityTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.opacityTextBox_KeyPress);
             // 
             // colorSelectorLabel
             // 
