@@ -151,10 +151,10 @@ namespace Media2DICOM
             Directory.CreateDirectory(M2D.Settings.dicomCache);
             Directory.CreateDirectory(M2D.Settings.assetCache);
 
-            // Binding replaces the designer's unit items with the FileUnit values. Index 2 is the
-            // third enum member, so reordering FileUnit changes the default.
+            // Binding replaces the designer's unit items with the FileUnit values. Index 0 is mm,
+            // the unit every new model starts with, so the box and the grid agree.
             MeasurementComboBox.DataSource = Enum.GetValues(typeof(FileUnit));
-            MeasurementComboBox.SelectedIndex = 2;
+            MeasurementComboBox.SelectedIndex = 0;
         }
 
         private void ClearAllFields()
@@ -250,10 +250,12 @@ namespace Media2DICOM
                         Project.assets.Add(new Image(path));
                         break;
                     default:
-                        Project.assets.Add(new Asset(path));
+                        // The constructor shows the "Incorrect MIME Type" warning; the file is left out.
+                        new Asset(path);
                         break;
                 }
             } 
+            if (Project.assets.Count == 0) return; // Every file was refused
 
             // The first asset decides the flow. Models go to the model grid, images skip editing,
             // and only a video continues below.
@@ -262,14 +264,15 @@ namespace Media2DICOM
                 nextFrameButton.Visible = false;
                 previousFrameButton.Visible = false;
 
-                BindingSource source1 = new BindingSource();
+                BindingSource source1 = new BindingSource(new List<Model>(), "");
                 foreach (Asset m in Project.assets) {
                     source1.Add(m);
                 }
                 
-                BuildGrid();
-                // Models need no frame extraction, so they count as edited at once.
+                // Models need no frame extraction, so they count as edited at once. The grid is
+                // built once its tab shows, since showing it rebuilds the columns under Mono.
                 SetState(UI.States.EditedMedia);
+                BuildGrid();
                 return;
             }
             else if (Project.asset.file_type == FileType.image)
@@ -518,14 +521,16 @@ namespace Media2DICOM
         }
         public void BuildGrid()
         {
-            BindingSource source1 = new BindingSource();
+            BindingSource source1 = new BindingSource(new List<Model>(), "");
             foreach (Asset m in Project.assets)
             {
                 source1.Add(m);
             }
             modelAssetGrid.DataSource = source1;
-            // Column names are the bound asset's property names. The indexer returns null for a
-            // missing name, so renaming a property breaks these lines.
+            // Column names are the bound asset's property names (Mono names them by display name,
+            // so they are set here, keeping the header). The indexer returns null for a missing
+            // name, so renaming a property breaks these lines.
+            foreach (DataGridViewColumn c in modelAssetGrid.Columns) { string header = c.HeaderText; c.Name = c.DataPropertyName; c.HeaderText = header; }
             modelAssetGrid.Columns["file_name"].DisplayIndex=0;
             modelAssetGrid.Columns["burned_annotation"].DisplayIndex=4;
             modelAssetGrid.Columns["file_name"].Width=100;
@@ -1513,6 +1518,8 @@ namespace Media2DICOM
             Model asset = (Model)modelAssetGrid.CurrentRow.DataBoundItem;
             FormEditModel popup = new FormEditModel(modelAssetGrid, asset);
             popup.ShowDialog();
+            // Repaints the colour swatches, which Refresh alone leaves at the old colour.
+            UpdateGrid();
         }
 
         private void removeModelButton_Click(object sender, EventArgs e)
@@ -1739,8 +1746,11 @@ namespace Media2DICOM
                     if (Project.asset.file_type == FileType.image || Project.asset.file_type == FileType.video)
                     {
                         // Requires at least one preview. The multi-image controls show only when
-                        // there is more than one.
+                        // there is more than one. Paging starts again at the first preview.
                         previewFrameBox.ImageLocation = Project.image_previews[0];
+                        currentFrame = 0;
+                        currentFrameLabel.Text = "1";
+                        maxFrameLabel.Text = Project.image_previews.Count.ToString();
                         if (Project.image_previews.Count > 1)
                         {
                             ShowMultiImageInterface(true);

@@ -21,9 +21,9 @@ namespace Media2DICOM
         string ASCIItoBinary(string file_path)
         {
 
-            // Always the same "output.stl" in the asset cache, so converting a second ASCII file
-            // overwrites the first result.
-            string path = Path.Combine(M2D.Settings.assetCache, string.Format("{0}.stl", "output"));
+            // Named "<name>.stl" in the asset cache. Two ASCII files with the same base name write
+            // the same file.
+            string path = Path.Combine(M2D.Settings.assetCache, string.Format("{0}.stl", file_name));
             QuantumConcepts.Formats.StereoLithography.STLDocument doc = 
             QuantumConcepts.Formats.StereoLithography.STLDocument.Open(file_path);
             doc.SaveAsBinary(path);
@@ -34,10 +34,10 @@ namespace Media2DICOM
         bool IsASCIISTL(string file_path)
         {
             // Each First or ElementAt call re-enumerates and reopens the file. An empty file
-            // throws on First, and a one-line file throws on ElementAt(1).
+            // throws on First; a one-line file (a binary one need hold no line break) is binary.
             IEnumerable<string> stl_file = File.ReadLines(file_path);
             if (stl_file.First().Contains("solid ") == false) return false;
-            if (stl_file.ElementAt(1).Contains("facet ") == false) return false;
+            if ((stl_file.ElementAtOrDefault(1) ?? "").Contains("facet ") == false) return false;
             return true;
         }
     }
