@@ -151,10 +151,10 @@ namespace Media2DICOM
             Directory.CreateDirectory(M2D.Settings.dicomCache);
             Directory.CreateDirectory(M2D.Settings.assetCache);
 
-            // Binding replaces the designer's unit items with the FileUnit values. Index 0 is mm,
-            // the unit every new model starts with, so the box and the grid agree.
+            // Binding replaces the designer's unit items with the FileUnit values. Index 2 is the
+            // third enum member, so reordering FileUnit changes the default.
             MeasurementComboBox.DataSource = Enum.GetValues(typeof(FileUnit));
-            MeasurementComboBox.SelectedIndex = 0;
+            MeasurementComboBox.SelectedIndex = 2;
         }
 
         private void ClearAllFields()
