@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Dicom;
 using Xunit;
@@ -18,7 +17,6 @@ namespace Media2DICOM.Tests
         {
             using (App app = new App())
             {
-                Reusable(app, "openDicomDialog");
                 string reference = Tools.Reference(app.Folder);
                 Ui.Files.Enqueue(new[] { Path.ChangeExtension(reference, ".txt") });
                 app.Click("loadLocalDicomButton");
@@ -246,17 +244,6 @@ namespace Media2DICOM.Tests
         }
 
         /// <summary>
-        /// Mono shows a file dialog in the same window each time, which Ui answers only once
-        /// unless it forgets the window when it closes.
-        /// </summary>
-        static void Reusable(App app, string dialog)
-        {
-            var handled = (HashSet<Form>)typeof(Ui).GetField("handled", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            Form form = (Form)Ui.Get(Ui.Get(app.Form, dialog), "form");
-            form.VisibleChanged += (s, e) => { if (!form.Visible) handled.Remove(form); };
-        }
-
-        /// <summary>
         /// Select Media File with a red PNG and a blue JPEG.
         /// </summary>
         static void Images(App app)
@@ -288,7 +275,6 @@ namespace Media2DICOM.Tests
         /// </summary>
         static void Export(App app, params string[] outputs)
         {
-            Reusable(app, "exportFileDialog");
             Ui.Files.Enqueue(new[] { Tools.Reference(app.Folder) });
             app.Click("loadLocalDicomButton");
             app.Click("nextButtonDicomTab");

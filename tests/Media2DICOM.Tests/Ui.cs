@@ -48,7 +48,9 @@ namespace Media2DICOM.Tests
         {
             foreach (Form form in new List<Form>(OpenForms()))
             {
-                if (!form.Visible || !form.Modal || !handled.Add(form)) continue;
+                if (!form.Visible || !form.Modal || handled.Contains(form)) continue;
+                // A dialog result ends a message box or a common dialog before the next tick; Mono
+                // shows a common dialog in the same window each time, so it is answered anew.
                 string type = form.GetType().Name;
                 if (type == "MessageBoxForm")
                 {
@@ -67,6 +69,7 @@ namespace Media2DICOM.Tests
                 {
                     Action<Form> act = Windows.Count > 0 ? Windows.Dequeue() : f => f.Close();
                     // A window still open after its answer takes the next one.
+                    handled.Add(form);
                     form.BeginInvoke((Action)(() => { act(form); handled.Remove(form); }));
                 }
             }
