@@ -261,13 +261,9 @@ namespace Dicom.Network
 
         public DicomFile File { get; }
 
-        public Action<DicomCStoreRequest, DicomCStoreResponse> OnResponseReceived { get; set; }
-
         internal override DicomResponse PostResponse(DicomDataset command, DicomDataset dataset)
         {
-            var response = new DicomCStoreResponse(command);
-            OnResponseReceived?.Invoke(this, response);
-            return response;
+            return new DicomCStoreResponse(command);
         }
     }
 

@@ -17,7 +17,6 @@ namespace Dicom.Network
     public sealed class DicomStatus
     {
         public static readonly DicomStatus Success = new DicomStatus(0x0000, DicomState.Success);
-        public static readonly DicomStatus Pending = new DicomStatus(0xFF00, DicomState.Pending);
         public static readonly DicomStatus ProcessingFailure = new DicomStatus(0x0110, DicomState.Failure);
 
         private DicomStatus(ushort code, DicomState state)
@@ -43,10 +42,5 @@ namespace Dicom.Network
                 : DicomState.Failure;
             return new DicomStatus(code, state);
         }
-
-        /// <summary>
-        /// For example "Failure (0xA801)".
-        /// </summary>
-        public override string ToString() => string.Format("{0} (0x{1:X4})", State, Code);
     }
 }
