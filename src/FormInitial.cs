@@ -530,7 +530,12 @@ namespace Media2DICOM
             // Column names are the bound asset's property names (Mono names them by display name,
             // so they are set here, keeping the header). The indexer returns null for a missing
             // name, so renaming a property breaks these lines.
-            foreach (DataGridViewColumn c in modelAssetGrid.Columns) { string header = c.HeaderText; c.Name = c.DataPropertyName; c.HeaderText = header; }
+            foreach (DataGridViewColumn c in modelAssetGrid.Columns)
+            {
+                string header = c.HeaderText;
+                c.Name = c.DataPropertyName;
+                c.HeaderText = header;
+            }
             modelAssetGrid.Columns["file_name"].DisplayIndex=0;
             modelAssetGrid.Columns["burned_annotation"].DisplayIndex=4;
             modelAssetGrid.Columns["file_name"].Width=100;
