@@ -722,12 +722,17 @@ namespace Media2DICOM
                         && System.Windows.Forms.MessageBox.Show(string.Format($"This DICOM's file size is {size} MB. This exceeds your limit of {M2D.Settings.uploadLimit} MB. The upload will be cancelled.", size, M2D.Settings.uploadLimit), "Warning: File size exceeded", MessageBoxButtons.OK) == DialogResult.OK)
                     {
                         exportStatusLabel.Text = "Conversion cancelled.";
+                        File.Delete(savePath);
+                        SetState(UI.States.LoadedDICOM);
+                        SetState(UI.States.ExportDICOM);
                         return;
                     }
                     else if (System.Windows.Forms.MessageBox.Show(string.Format($"This DICOM's file size is {size} MB. This exceeds your warning level of {M2D.Settings.uploadWarning} MB. Do you wish to continue?", size, M2D.Settings.uploadWarning), "Warning: File size exceeded", MessageBoxButtons.YesNo) == DialogResult.No)
                     {
                         exportStatusLabel.Text = "Conversion cancelled.";
                         File.Delete(savePath);
+                        SetState(UI.States.LoadedDICOM);
+                        SetState(UI.States.ExportDICOM);
                         return;
                     }
                 }

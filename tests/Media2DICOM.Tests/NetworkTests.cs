@@ -155,6 +155,9 @@ namespace Media2DICOM.Tests
                 Assert.Contains(limit == 0 ? "exceeds your limit" : "exceeds your warning level", Assert.Single(Ui.Messages));
                 Assert.Equal(arrives ? "Done!" : "Conversion cancelled.", app.Control<Label>("exportStatusLabel").Text);
                 Assert.Equal(arrives ? 1 : 0, archive.Files().Length);
+                // No cache file is left, and the window can go on and export again.
+                Assert.Empty(Directory.GetFiles(M2D.Settings.dicomCache));
+                Assert.All(new[] { "importVideoButton", "addDicomButton", "settingsButton", "exportOutputButton" }, b => Assert.True(app.Control<Button>(b).Enabled, b));
                 if (!arrives) return;
                 // dcmdump writes each pixel data fragment to a file: the offset table, then the JPEG.
                 string pixels = Directory.CreateDirectory(Path.Combine(archive.Folder, "pixels")).FullName;
