@@ -293,6 +293,10 @@ namespace Media2DICOM
             FrameToTimeStamp(totalTimeLabel, Project.video.duration);
             FrameToTimeStamp(runtimeField, Project.video.duration);
             selectionRangeSlider1.Value = 0;
+            selectionRangeSlider1.SelectedMin = 0;
+            selectionRangeSlider1.SelectedMax = maxRange;
+            startTimeSlider.Location = new Point(startPoint.X, startTimeSlider.Location.Y);
+            endTimeSlider.Location = new Point(endPoint.X, endTimeSlider.Location.Y);
             // Slider value to frame is value * frame_count / maxRange. With the value just set to
             // 0, this is frame 0.
             int currentFrame = (int)((float)selectionRangeSlider1.Value * (float)Project.video.frame_count / maxRange);

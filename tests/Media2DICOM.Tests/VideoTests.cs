@@ -77,7 +77,7 @@ namespace Media2DICOM.Tests
         }
 
         [Fact]
-        public void DraggingTheMarkersMovesTheTimesAndTheEstimate()
+        public void DraggingTheMarkersMovesTheTimesAndTheEstimateUntilTheNextVideo()
         {
             using (App app = Open())
             {
@@ -91,6 +91,14 @@ namespace Media2DICOM.Tests
                 Drag(app, "startTimeSlider", 0.75);
                 Assert.Equal("00:00:01:000", Text(app, "StartTimeField"));
                 Assert.Equal("3", Text(app, "estimatedFramesField"));
+
+                // The next video starts with the markers at the timeline ends and the whole range.
+                app.Click("importVideoButton");
+                Ui.Files.Enqueue(new[] { Path.Combine(app.Folder, "x.mp4") });
+                app.Click("selectVideoButton");
+                Assert.Equal("12", Text(app, "estimatedFramesField"));
+                Assert.Equal(((Point)Ui.Get(app.Form, "startPoint")).X, app.Control<Control>("startTimeSlider").Left);
+                Assert.Equal(((Point)Ui.Get(app.Form, "endPoint")).X, app.Control<Control>("endTimeSlider").Left);
             }
         }
 
