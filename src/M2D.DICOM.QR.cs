@@ -511,7 +511,8 @@ namespace Media2DICOM
             seriesResultsGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             seriesResultsGrid.Size = new Size(834, 179);
             seriesResultsGrid.TabIndex = 4;
-            seriesResultsGrid.CellClick += new DataGridViewCellEventHandler(dataGrid2_CellClick);
+            // Mono raises CellClick before it selects the clicked row, CellMouseClick after it.
+            seriesResultsGrid.CellMouseClick += (s, e) => dataGrid2_CellClick(s, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
             // 
             // ResultsBox
             // 

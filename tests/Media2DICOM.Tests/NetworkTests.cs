@@ -216,11 +216,16 @@ namespace Media2DICOM.Tests
             return series;
         }
 
+        /// <summary>
+        /// Presses and releases the mouse on a row's first cell, as a user's click does.
+        /// </summary>
         static void ClickRow(DataGridView grid, int row)
         {
-            grid.ClearSelection();
-            grid.Rows[row].Selected = true;
-            Ui.Call(grid, "OnCellClick", new DataGridViewCellEventArgs(0, row));
+            Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0);
+            Ui.Call(grid, "OnMouseDown", click);
+            Ui.Call(grid, "OnMouseUp", click);
+            Ui.Call(grid, "OnMouseClick", click);
         }
 
         static List<string> Column(DataGridView grid, string header)
