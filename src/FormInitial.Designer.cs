@@ -1636,7 +1636,6 @@ namespace Media2DICOM
             0,
             0,
             0});
-            this.limitSizeField.ValueChanged += new System.EventHandler(this.limitSizeField_ValueChanged);
             // 
             // warningMBLabel
             // 

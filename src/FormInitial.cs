@@ -969,11 +969,6 @@ namespace Media2DICOM
             M2D.Settings.uploadWarning = (int)warningSizeField.Value;
         }
 
-        private void limitSizeField_ValueChanged(object sender, EventArgs e)
-        {
-            M2D.Settings.uploadLimit = (int)limitSizeField.Value;
-        }
-
         private void addNewServerButton_Click(object sender, EventArgs e)
         {
             FormEditServer popup = new FormEditServer(dicomServerGrid, M2D.Settings.servers);
@@ -1067,9 +1062,10 @@ namespace Media2DICOM
         private void changeDirectoryButton_Click(object sender, EventArgs e)
         {
             cacheFolderBrowserDialog.ShowDialog();
-            // Only sets the text; outputField's Leave handler validates and stores it.
+            // The picked folder is applied as leaving outputField applies a typed one.
             if (cacheFolderBrowserDialog.SelectedPath == "") return;
             outputField.Text = cacheFolderBrowserDialog.SelectedPath;
+            outputField_TextChanged(sender, e);
         }
 
         private void reportButton_Click(object sender, EventArgs e)

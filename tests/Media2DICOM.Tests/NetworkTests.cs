@@ -139,11 +139,10 @@ namespace Media2DICOM.Tests
         public void LargeExportIsWarnedLimitedOrArrivesIntact(DialogResult answer, int limit, bool arrives)
         {
             using (Archive archive = new Archive())
-            using (App app = new App())
+            using (App app = App.With("uploadLimit", limit))
             {
                 M2D.Settings.servers.Add(archive.Server);
                 app.Control<NumericUpDown>("warningSizeField").Value = 0;
-                app.Control<NumericUpDown>("limitSizeField").Value = limit;
                 ImportImage(app, archive.Folder, 2600);
                 byte[] jpeg = File.ReadAllBytes(Project.asset.converted_paths[0]);
                 Assert.True(jpeg.Length > 3000000, jpeg.Length + " bytes");

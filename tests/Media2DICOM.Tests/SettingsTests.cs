@@ -12,16 +12,19 @@ namespace Media2DICOM.Tests
         public void SettingsSurviveClosingAndStartingAgain()
         {
             string folder;
-            using (App app = new App())
+            // The upload limit is read from the settings file and only shown.
+            using (App app = App.With("uploadLimit", 200))
             {
                 folder = app.Folder;
                 app.Control<TextBox>("clientAEField").Text = "STATION1";
                 app.Control<TextBox>("clientPortField").Text = "11112";
                 app.Control<NumericUpDown>("warningSizeField").Value = 100;
-                app.Control<NumericUpDown>("limitSizeField").Value = 200;
                 app.Control<TextBox>("exportSeriesNumberField").Text = "42";
-                app.Control<TextBox>("outputField").Text = Path.Combine(folder, "cache");
-                Ui.Leave(app.Form, "outputField");
+                // A folder picked with the "..." button is applied at once.
+                app.Click("settingsButton");
+                Ui.Files.Enqueue(new[] { Path.Combine(folder, "cache") });
+                app.Click("changeDirectoryButton");
+                Assert.StartsWith(Path.Combine(folder, "cache"), M2D.Settings.assetCache);
                 M2D.Settings.servers.Add(new Server("127.0.0.1", 4242, "ARCHIVE", "Main"));
                 M2D.Settings.selectedServer = new Server("127.0.0.1", 4242, "ARCHIVE", "Main");
             }
@@ -30,6 +33,7 @@ namespace Media2DICOM.Tests
                 Assert.Equal("STATION1", app.Control<TextBox>("clientAEField").Text);
                 Assert.Equal("11112", app.Control<TextBox>("clientPortField").Text);
                 Assert.Equal(100, app.Control<NumericUpDown>("warningSizeField").Value);
+                Assert.Equal(200, app.Control<NumericUpDown>("limitSizeField").Value);
                 Assert.Equal(200, M2D.Settings.uploadLimit);
                 Assert.Equal(42, M2D.Settings.seriesNumber);
                 Assert.StartsWith(Path.Combine(folder, "cache"), M2D.Settings.assetCache);

@@ -170,6 +170,19 @@ namespace Media2DICOM.Tests
             Ui.Until(() => Form.Visible);
         }
 
+        /// <summary>
+        /// The main window started again over its settings file, with one value edited in the file.
+        /// </summary>
+        public static App With(string setting, int value)
+        {
+            string folder;
+            using (App first = new App()) folder = first.Folder;
+            Newtonsoft.Json.Linq.JObject settings = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(M2D.ConfigPath));
+            settings[setting] = value;
+            File.WriteAllText(M2D.ConfigPath, settings.ToString());
+            return new App(folder);
+        }
+
         public T Control<T>(string name) => Ui.Control<T>(Form, name);
 
         public void Click(string control) => Ui.Click(Form, control);
