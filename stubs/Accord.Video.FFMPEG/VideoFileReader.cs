@@ -48,7 +48,6 @@ namespace Accord.Video.FFMPEG
         /// </summary>
         public void Open(string fileName)
         {
-            Close();
             string info = Run("ffprobe", "-v error -select_streams v:0 -show_entries stream=width,height,avg_frame_rate,r_frame_rate -of default=noprint_wrappers=1 " + Quote(fileName));
             double avgRate = 0, baseRate = 0;
             width = height = 0;
@@ -76,10 +75,6 @@ namespace Accord.Video.FFMPEG
         /// </summary>
         public Bitmap ReadVideoFrame()
         {
-            if (path == null)
-            {
-                throw new IOException("The video file is not open.");
-            }
             if (ffmpeg == null)
             {
                 Start(nextFrame);
@@ -118,12 +113,11 @@ namespace Accord.Video.FFMPEG
         }
 
         /// <summary>
-        /// Ends decoding; the reader must be opened again before further reads.
+        /// Ends decoding.
         /// </summary>
         public void Close()
         {
             StopDecoder();
-            path = null;
         }
 
         public void Dispose()

@@ -1,10 +1,9 @@
 // Stand-in for the QuantumConcepts.Formats.StereoLithography library, written for this program:
-// reads an ASCII or binary STL file and writes it back as binary STL.
+// reads an ASCII STL file and writes it back as binary STL.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Text;
 
 namespace QuantumConcepts.Formats.StereoLithography
 {
@@ -18,40 +17,15 @@ namespace QuantumConcepts.Formats.StereoLithography
         }
 
         /// <summary>
-        /// Reads an STL file. It is taken as binary when its length is 84 + 50 * (facet count at
-        /// byte 80), or when it does not start with "solid"; otherwise it is parsed as ASCII.
+        /// Reads an ASCII STL file; the program opens only files it has found to be ASCII.
+        /// "facet normal nx ny nz", then three "vertex x y z" lines, then "endfacet".
         /// </summary>
         public static STLDocument Open(string path)
         {
-            byte[] data = File.ReadAllBytes(path);
             var doc = new STLDocument();
-            using (var reader = new BinaryReader(new MemoryStream(data)))
-            {
-                uint count = 0;
-                if (data.Length >= 84)
-                {
-                    reader.BaseStream.Position = 80;
-                    count = reader.ReadUInt32();
-                }
-                if (84 + 50L * count == data.Length || Encoding.ASCII.GetString(data, 0, Math.Min(5, data.Length)) != "solid")
-                {
-                    for (; count > 0; count--)
-                    {
-                        var facet = new float[12];
-                        for (int i = 0; i < 12; i++)
-                        {
-                            facet[i] = reader.ReadSingle();
-                        }
-                        reader.ReadUInt16(); // attribute byte count
-                        doc.facets.Add(facet);
-                    }
-                    return doc;
-                }
-            }
-            // ASCII: "facet normal nx ny nz", then three "vertex x y z" lines, then "endfacet".
             float[] current = null;
             int next = 0;
-            foreach (string line in Encoding.ASCII.GetString(data).Split('\n'))
+            foreach (string line in File.ReadLines(path))
             {
                 string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                 if (words.Length == 0)

@@ -108,8 +108,6 @@ namespace AxWMPLib
     /// </summary>
     public class AxWindowsMediaPlayer : Control, ISupportInitialize
     {
-        private string url = "";
-
         public AxHost.State OcxState { get; set; }
         public string uiMode { get; set; } = "full";
         public WMPLib.WMPSettings settings { get; } = new WMPLib.WMPSettings();
@@ -124,10 +122,8 @@ namespace AxWMPLib
         /// </summary>
         public string URL
         {
-            get { return url; }
             set
             {
-                url = value;
                 currentMedia = new WMPLib.WMPMedia(value);
                 Ctlcontrols.pause();
                 Ctlcontrols.media = currentMedia;

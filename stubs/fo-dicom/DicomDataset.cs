@@ -9,16 +9,6 @@ using System.Text;
 namespace Dicom
 {
     /// <summary>
-    /// Thrown when a value that must be present is not.
-    /// </summary>
-    public class DicomDataException : Exception
-    {
-        public DicomDataException(string message) : base(message)
-        {
-        }
-    }
-
-    /// <summary>
     /// A set of items keyed by tag. It remembers the transfer syntax it is (to be) encoded in.
     /// </summary>
     public class DicomDataset : IEnumerable<DicomItem>
@@ -85,27 +75,27 @@ namespace Dicom
         }
 
         /// <summary>
-        /// The value at index; throws DicomDataException when the tag is absent or has fewer values.
+        /// The value at index; throws InvalidOperationException when the tag is absent or has fewer values.
         /// </summary>
         public T GetValue<T>(DicomTag tag, int index)
         {
             string[] values = GetStrings(tag);
             if (values == null || index >= values.Length)
             {
-                throw new DicomDataException(string.Format("Tag {0} has no value at index {1}.", tag, index));
+                throw new InvalidOperationException(string.Format("Tag {0} has no value at index {1}.", tag, index));
             }
             return ConvertValue<T>(values[index]);
         }
 
         /// <summary>
-        /// The one value of the tag; throws DicomDataException unless it has exactly one.
+        /// The one value of the tag; throws InvalidOperationException unless it has exactly one.
         /// </summary>
         public T GetSingleValue<T>(DicomTag tag)
         {
             string[] values = GetStrings(tag);
             if (values == null || values.Length != 1)
             {
-                throw new DicomDataException(string.Format("Tag {0} does not hold a single value.", tag));
+                throw new InvalidOperationException(string.Format("Tag {0} does not hold a single value.", tag));
             }
             return ConvertValue<T>(values[0]);
         }
@@ -115,8 +105,6 @@ namespace Dicom
             DicomItem item;
             return items.TryGetValue(tag, out item) ? item : null;
         }
-
-        internal void Remove(DicomTag tag) => items.Remove(tag);
 
         /// <summary>
         /// A dataset with the same items and syntax; sequences are shared, not copied.

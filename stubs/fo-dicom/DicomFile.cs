@@ -80,7 +80,7 @@ namespace Dicom
             int position = 132;
             DicomDataset meta = DicomDatasetCodec.Read(data, ref position, DicomTransferSyntax.ExplicitVRLittleEndian, true);
             string uid = meta.GetValueOrDefault(DicomTag.TransferSyntaxUID, 0, DicomTransferSyntax.ImplicitVRLittleEndian.UID.UID);
-            DicomTransferSyntax syntax = DicomTransferSyntax.Lookup(uid) ?? new DicomTransferSyntax(uid, uid, true, true, false);
+            DicomTransferSyntax syntax = DicomTransferSyntax.Lookup(uid);
             return new DicomFile(DicomDatasetCodec.Read(data, ref position, syntax, false));
         }
     }

@@ -46,8 +46,8 @@ namespace Dicom
         public IByteBuffer Buffer { get; }
 
         /// <summary>
-        /// Encodes the values by the VR: text VRs join them with backslashes (dates as DA, TM or
-        /// DT, UIDs by their value) and pad to even length; binary VRs write each value in its
+        /// Encodes the values by the VR: text VRs join them with backslashes (dates as DA or TM,
+        /// UIDs by their value) and pad to even length; binary VRs write each value in its
         /// binary form; bytes are taken as they are.
         /// </summary>
         internal static DicomElement Create<T>(DicomTag tag, DicomVR vr, T[] values, Encoding encoding)
@@ -71,12 +71,9 @@ namespace Dicom
             {
                 switch (vr.Code)
                 {
-                    case "US": case "OW": writer.Write(Convert.ToUInt16(v, Invariant)); break;
-                    case "SS": writer.Write(Convert.ToInt16(v, Invariant)); break;
-                    case "UL": case "OL": writer.Write(Convert.ToUInt32(v, Invariant)); break;
-                    case "SL": writer.Write(Convert.ToInt32(v, Invariant)); break;
-                    case "FL": case "OF": writer.Write(Convert.ToSingle(v, Invariant)); break;
-                    case "FD": case "OD": writer.Write(Convert.ToDouble(v, Invariant)); break;
+                    case "US": writer.Write(Convert.ToUInt16(v, Invariant)); break;
+                    case "UL": writer.Write(Convert.ToUInt32(v, Invariant)); break;
+                    case "FL": writer.Write(Convert.ToSingle(v, Invariant)); break;
                     case "AT": writer.Write(((DicomTag)v).Group); writer.Write(((DicomTag)v).Element); break;
                     default: writer.Write(Convert.ToByte(v, Invariant)); break;
                 }
@@ -88,7 +85,7 @@ namespace Dicom
         {
             if (value is DateTime)
             {
-                string format = vr.Code == "DA" ? "yyyyMMdd" : vr.Code == "TM" ? "HHmmss.ffffff" : "yyyyMMddHHmmss.ffffff";
+                string format = vr.Code == "DA" ? "yyyyMMdd" : "HHmmss.ffffff";
                 return ((DateTime)value).ToString(format, Invariant);
             }
             var formattable = value as IFormattable;

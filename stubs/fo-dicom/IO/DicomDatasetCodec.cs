@@ -29,16 +29,6 @@ namespace Dicom.IO
         }
 
         /// <summary>
-        /// Reads a whole stream as one dataset in the syntax.
-        /// </summary>
-        internal static DicomDataset Read(Stream stream, DicomTransferSyntax syntax)
-        {
-            var memory = new MemoryStream();
-            stream.CopyTo(memory);
-            return Read(memory.ToArray(), syntax);
-        }
-
-        /// <summary>
         /// Reads all of data as one dataset in the syntax; the dataset remembers the syntax.
         /// </summary>
         internal static DicomDataset Read(byte[] data, DicomTransferSyntax syntax)

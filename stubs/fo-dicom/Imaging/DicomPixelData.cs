@@ -7,14 +7,12 @@ namespace Dicom.Imaging
 {
     public enum PixelRepresentation : ushort
     {
-        Unsigned = 0,
-        Signed = 1
+        Unsigned = 0
     }
 
     public enum PlanarConfiguration : ushort
     {
-        Interleaved = 0,
-        Planar = 1
+        Interleaved = 0
     }
 
     /// <summary>
@@ -49,30 +47,19 @@ namespace Dicom.Imaging
         }
 
         /// <summary>
-        /// With newPixelData, any Pixel Data is replaced by an empty one: for an encapsulated
-        /// transfer syntax (the dataset's), a fragment sequence holding an empty Basic Offset
-        /// Table, and Number of Frames is set to 0. Otherwise frames are added after the existing
-        /// ones.
+        /// The program asks only for new pixel data, in a dataset that holds none: Number of
+        /// Frames is set to 0 and, for an encapsulated transfer syntax (the dataset's), Pixel Data
+        /// is a fragment sequence holding an empty Basic Offset Table.
         /// </summary>
         public static DicomPixelData Create(DicomDataset dataset, bool newPixelData)
         {
             var pixelData = new DicomPixelData(dataset);
-            DicomItem existing = newPixelData ? null : dataset.GetItem(DicomTag.PixelData);
-            pixelData.fragments = existing as DicomFragmentSequence;
-            if (existing is DicomElement)
+            dataset.Add(DicomTag.NumberOfFrames, 0);
+            if (dataset.InternalTransferSyntax.IsEncapsulated)
             {
-                pixelData.nativeFrames.Add(((DicomElement)existing).Buffer);
-            }
-            if (existing == null)
-            {
-                dataset.Remove(DicomTag.PixelData);
-                dataset.Add(DicomTag.NumberOfFrames, 0);
-                if (dataset.InternalTransferSyntax.IsEncapsulated)
-                {
-                    pixelData.fragments = new DicomOtherByteFragment(DicomTag.PixelData);
-                    pixelData.fragments.Fragments.Add(EmptyBuffer.Value);
-                    dataset.Add(pixelData.fragments);
-                }
+                pixelData.fragments = new DicomOtherByteFragment(DicomTag.PixelData);
+                pixelData.fragments.Fragments.Add(EmptyBuffer.Value);
+                dataset.Add(pixelData.fragments);
             }
             return pixelData;
         }
@@ -84,23 +71,16 @@ namespace Dicom.Imaging
         /// </summary>
         public ushort BitsAllocated => Dataset.GetSingleValue<ushort>(DicomTag.BitsAllocated);
 
-        public ushort BitsStored { get { return Get(DicomTag.BitsStored); } set { Dataset.Add(DicomTag.BitsStored, value); } }
+        // The program only sets these.
+        public ushort BitsStored { set { Dataset.Add(DicomTag.BitsStored, value); } }
 
-        public ushort HighBit { get { return Get(DicomTag.HighBit); } set { Dataset.Add(DicomTag.HighBit, value); } }
+        public ushort HighBit { set { Dataset.Add(DicomTag.HighBit, value); } }
 
-        public ushort SamplesPerPixel { get { return Get(DicomTag.SamplesPerPixel); } set { Dataset.Add(DicomTag.SamplesPerPixel, value); } }
+        public ushort SamplesPerPixel { set { Dataset.Add(DicomTag.SamplesPerPixel, value); } }
 
-        public PixelRepresentation PixelRepresentation
-        {
-            get { return (PixelRepresentation)Get(DicomTag.PixelRepresentation); }
-            set { Dataset.Add(DicomTag.PixelRepresentation, (ushort)value); }
-        }
+        public PixelRepresentation PixelRepresentation { set { Dataset.Add(DicomTag.PixelRepresentation, (ushort)value); } }
 
-        public PlanarConfiguration PlanarConfiguration
-        {
-            get { return (PlanarConfiguration)Get(DicomTag.PlanarConfiguration); }
-            set { Dataset.Add(DicomTag.PlanarConfiguration, (ushort)value); }
-        }
+        public PlanarConfiguration PlanarConfiguration { set { Dataset.Add(DicomTag.PlanarConfiguration, (ushort)value); } }
 
         private int NumberOfFrames => Dataset.GetValueOrDefault(DicomTag.NumberOfFrames, 0, 1);
 
@@ -123,7 +103,5 @@ namespace Dicom.Imaging
             }
             Dataset.Add(DicomTag.NumberOfFrames, frames);
         }
-
-        private ushort Get(DicomTag tag) => Dataset.GetValueOrDefault<ushort>(tag, 0, 0);
     }
 }

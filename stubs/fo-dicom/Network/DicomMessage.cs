@@ -56,6 +56,15 @@ namespace Dicom.Network
         /// request's callback.
         /// </summary>
         internal abstract DicomResponse PostResponse(DicomDataset command, DicomDataset dataset);
+
+        /// <summary>
+        /// Hands the response to the request's callback and returns it.
+        /// </summary>
+        internal static TResponse Post<TRequest, TResponse>(TRequest request, Action<TRequest, TResponse> callback, TResponse response)
+        {
+            callback?.Invoke(request, response);
+            return response;
+        }
     }
 
     /// <summary>
@@ -104,12 +113,8 @@ namespace Dicom.Network
 
         public Action<DicomCEchoRequest, DicomCEchoResponse> OnResponseReceived { get; set; }
 
-        internal override DicomResponse PostResponse(DicomDataset command, DicomDataset dataset)
-        {
-            var response = new DicomCEchoResponse(command);
-            OnResponseReceived?.Invoke(this, response);
-            return response;
-        }
+        internal override DicomResponse PostResponse(DicomDataset command, DicomDataset dataset) =>
+            Post(this, OnResponseReceived, new DicomCEchoResponse(command));
     }
 
     public sealed class DicomCEchoResponse : DicomResponse
@@ -177,12 +182,8 @@ namespace Dicom.Network
             return identifier;
         }
 
-        internal override DicomResponse PostResponse(DicomDataset command, DicomDataset dataset)
-        {
-            var response = new DicomCFindResponse(command, dataset);
-            OnResponseReceived?.Invoke(this, response);
-            return response;
-        }
+        internal override DicomResponse PostResponse(DicomDataset command, DicomDataset dataset) =>
+            Post(this, OnResponseReceived, new DicomCFindResponse(command, dataset));
     }
 
     public sealed class DicomCFindResponse : DicomResponse
@@ -213,12 +214,8 @@ namespace Dicom.Network
 
         public Action<DicomCMoveRequest, DicomCMoveResponse> OnResponseReceived { get; set; }
 
-        internal override DicomResponse PostResponse(DicomDataset command, DicomDataset dataset)
-        {
-            var response = new DicomCMoveResponse(command, dataset);
-            OnResponseReceived?.Invoke(this, response);
-            return response;
-        }
+        internal override DicomResponse PostResponse(DicomDataset command, DicomDataset dataset) =>
+            Post(this, OnResponseReceived, new DicomCMoveResponse(command, dataset));
     }
 
     /// <summary>

@@ -29,8 +29,7 @@ namespace Dicom.Network
     /// </summary>
     public enum DicomAbortSource
     {
-        ServiceUser = 0,
-        ServiceProvider = 2
+        ServiceUser = 0
     }
 
     /// <summary>

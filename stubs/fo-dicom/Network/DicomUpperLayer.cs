@@ -233,7 +233,7 @@ namespace Dicom.Network
                     pc.Result = body[item.Start + 2];
                     var ts = Items(body, item.Start + 4, item.Start + item.Length).First(s => s.Type == 0x40);
                     string uid = Text(body, ts.Start, ts.Length);
-                    pc.AcceptedTransferSyntax = pc.Result != 0 ? null : DicomTransferSyntax.Lookup(uid) ?? new DicomTransferSyntax(uid, uid, true, true, false);
+                    pc.AcceptedTransferSyntax = pc.Result != 0 ? null : DicomTransferSyntax.Lookup(uid);
                 }
                 ReadUserInformation(body, item, association);
             }
