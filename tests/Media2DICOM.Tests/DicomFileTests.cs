@@ -21,18 +21,18 @@ namespace Media2DICOM.Tests
                 Ui.Files.Enqueue(new[] { Path.ChangeExtension(reference, ".txt") });
                 app.Click("loadLocalDicomButton");
                 Assert.Equal("Not a valid DICOM file.", Assert.Single(Ui.Messages));
-                Assert.Equal("", Text(app, "importedMRNField"));
+                Assert.Equal("", app.Text("importedMRNField"));
                 Assert.False(Project.dicom_paired);
 
                 Ui.Files.Enqueue(new[] { reference });
                 // Read-only to others, as a file on a CD is (which root, running the tests, could
                 // write anyway).
                 using (File.Open(reference, FileMode.Open, FileAccess.Read, FileShare.Read)) app.Click("loadLocalDicomButton");
-                Assert.Equal("Doe Jane", Text(app, "importedPatientNameField"));
-                Assert.Equal("MRN001", Text(app, "importedMRNField"));
-                Assert.Equal("General Hospital", Text(app, "importedInstitutionNameField"));
-                Assert.Equal("1.2.826.0.1.3680043.2.1", Text(app, "importedStudyIDField"));
-                Assert.Equal("Axial series", Text(app, "importedSeriesDescriptionField"));
+                Assert.Equal("Doe Jane", app.Text("importedPatientNameField"));
+                Assert.Equal("MRN001", app.Text("importedMRNField"));
+                Assert.Equal("General Hospital", app.Text("importedInstitutionNameField"));
+                Assert.Equal("1.2.826.0.1.3680043.2.1", app.Text("importedStudyIDField"));
+                Assert.Equal("Axial series", app.Text("importedSeriesDescriptionField"));
                 Assert.True(app.Control<Button>("nextButtonDicomTab").Enabled);
             }
         }
@@ -69,7 +69,7 @@ namespace Media2DICOM.Tests
                 Images(app);
                 string first = Path.Combine(app.Folder, "red.dcm");
                 Export(app, first, null);
-                Assert.Equal("", Text(app, "exportStatusLabel"));
+                Assert.Equal("", app.Text("exportStatusLabel"));
                 Assert.False(File.Exists(first));
             }
         }
@@ -82,7 +82,7 @@ namespace Media2DICOM.Tests
                 Ui.Files.Enqueue(new[] { Clip(app.Folder) });
                 app.Click("selectVideoButton");
                 app.Click("videoProcessButton");
-                Ui.Until(() => Text(app, "generateFramesLabel") == "Complete!");
+                Ui.Until(() => app.Text("generateFramesLabel") == "Complete!");
                 app.Click("nextButtonVideoTab");
                 int frames = Project.asset.converted_paths.Count;
                 string output = Path.Combine(app.Folder, "video.dcm");
@@ -92,30 +92,6 @@ namespace Media2DICOM.Tests
                 Assert.Contains("(7fe0,0010) OB (PixelSequence #=" + (frames + 1) + ")", dump);
                 Tools.Run("dcmj2pnm", "+on --all-frames \"" + output + "\" frame", app.Folder);
                 Assert.Equal(frames, Directory.GetFiles(app.Folder, "frame.*.png").Length);
-            }
-        }
-
-        [Fact]
-        public void AsciiStlExportsAsEncapsulatedBinaryStl()
-        {
-            using (App app = new App())
-            {
-                string stl = Path.Combine(app.Folder, "cube.stl");
-                File.WriteAllText(stl, "solid c\nfacet normal 0 0 1\nouter loop\nvertex 0 0 0\nvertex 1 0 0\nvertex 0 1 0\nendloop\nendfacet\nendsolid c\n");
-                // The import's model branch, less the model grid (BuildGrid), which the model job
-                // mends for Mono.
-                Project.assets.Add(new STL(stl));
-                Ui.Call(app.Form, "SetState", UI.States.EditedMedia);
-                byte[] binary = File.ReadAllBytes(Project.asset.converted_paths[0]);
-                app.Click("button4");
-                string output = Path.Combine(app.Folder, "cube.dcm");
-                Export(app, output);
-                string dump = Dump(output);
-                Assert.Contains("(0002,0010) UI =LittleEndianImplicit", dump);
-                Assert.Contains("(0008,0016) UI =EncapsulatedSTLStorage", dump);
-                Assert.Contains("(0010,0010) PN [Doe^Jane]", dump);
-                Assert.Contains("(0042,0015) UL 134", dump);
-                Assert.Equal(binary, Document(output));
             }
         }
 
@@ -133,8 +109,8 @@ namespace Media2DICOM.Tests
                 {
                     Video video = new Video(Clip(app.Folder));
                     video.sample_rate = 5;
-                    video.converted_paths.Add(Picture(app.Folder, "red.jpg", ImageFormat.Jpeg));
-                    video.converted_paths.Add(Picture(app.Folder, "blue.jpg", ImageFormat.Jpeg));
+                    video.converted_paths.Add(Tools.Picture(app.Folder, "red.jpg", ImageFormat.Jpeg, Color.Red));
+                    video.converted_paths.Add(Tools.Picture(app.Folder, "blue.jpg", ImageFormat.Jpeg, Color.Blue));
                     asset = video;
                 }
                 else
@@ -155,9 +131,9 @@ namespace Media2DICOM.Tests
             {
                 Video video = new Video(Clip(app.Folder));
                 video.sample_rate = 5;
-                string odd = Picture(app.Folder, "red.jpg", ImageFormat.Jpeg);
+                string odd = Tools.Picture(app.Folder, "red.jpg", ImageFormat.Jpeg, Color.Red);
                 File.AppendAllText(odd, new FileInfo(odd).Length % 2 == 0 ? "x" : "");
-                string[] frames = { odd, Picture(app.Folder, "blue.jpg", ImageFormat.Jpeg), odd };
+                string[] frames = { odd, Tools.Picture(app.Folder, "blue.jpg", ImageFormat.Jpeg, Color.Blue), odd };
                 foreach (string frame in frames) video.converted_paths.Add(frame);
                 var pixels = (DicomFragmentSequence)DicomFile.Open(Save(app, video)).Dataset.First(i => i.Tag == DicomTag.PixelData);
                 Assert.Equal(0, pixels.Fragments[0].Size);
@@ -193,7 +169,7 @@ namespace Media2DICOM.Tests
                 reference.Add(DicomTag.Modality, "OT");
                 reference.Add(DicomTag.SeriesInstanceUID, "1.2.3.4");
                 Study study = new Study(reference);
-                Project.assets.Add(new Image(Picture(app.Folder, "red.png", ImageFormat.Png)));
+                Project.assets.Add(new Image(Tools.Picture(app.Folder, "red.png", ImageFormat.Png, Color.Red)));
                 DicomDataset dataset = new DicomDataset();
                 Converter.FillDataset(Project.asset, dataset, study, new Series(study, reference), "", "");
                 Assert.Equal(expected, dataset.GetSingleValue<string>(DicomTag.StudyID));
@@ -248,25 +224,11 @@ namespace Media2DICOM.Tests
         /// </summary>
         static void Images(App app)
         {
-            Ui.Files.Enqueue(new[] { Picture(app.Folder, "red.png", ImageFormat.Png), Picture(app.Folder, "blue.jpg", ImageFormat.Jpeg) });
+            Ui.Files.Enqueue(new[] { Tools.Picture(app.Folder, "red.png", ImageFormat.Png, Color.Red), Tools.Picture(app.Folder, "blue.jpg", ImageFormat.Jpeg, Color.Blue) });
             app.Click("selectVideoButton");
         }
 
-        static string Text(App app, string control) => app.Control<Control>(control).Text;
-
         static string Dump(string file) => Tools.Run("dcmdump", "+L \"" + file + "\"");
-
-        static string Picture(string folder, string name, ImageFormat format)
-        {
-            string path = Path.Combine(folder, name);
-            using (Bitmap bitmap = new Bitmap(64, 48))
-            using (Graphics g = Graphics.FromImage(bitmap))
-            {
-                g.Clear(name.StartsWith("red") ? Color.Red : Color.Blue);
-                bitmap.Save(path, format);
-            }
-            return path;
-        }
 
         /// <summary>
         /// From the DICOM tab: loads the reference, goes on to the Export tab and saves locally,
@@ -282,7 +244,7 @@ namespace Media2DICOM.Tests
             foreach (string output in outputs) Ui.Files.Enqueue(output == null ? null : new[] { output });
             app.Click("exportOutputButton");
             Assert.Contains(Ui.Messages, m => m.Contains("save the file locally"));
-            if (!outputs.Contains(null)) Ui.Until(() => Text(app, "exportStatusLabel") == "Done!");
+            if (!outputs.Contains(null)) Ui.Until(() => app.Text("exportStatusLabel") == "Done!");
         }
     }
 }

@@ -48,13 +48,13 @@ namespace Media2DICOM.Tests
 
                 // The server that is not running was reported; the archive was searched after it.
                 Assert.Contains("refused", Assert.Single(Ui.Messages));
-                Assert.Equal("Doe Jane", Text(app, "importedPatientNameField"));
-                Assert.Equal("MRN001", Text(app, "importedMRNField"));
-                Assert.Equal("ACC2", Text(app, "importedAccessionNumberValue"));
-                Assert.Equal(Study2, Text(app, "importedStudyIDField"));
+                Assert.Equal("Doe Jane", app.Text("importedPatientNameField"));
+                Assert.Equal("MRN001", app.Text("importedMRNField"));
+                Assert.Equal("ACC2", app.Text("importedAccessionNumberValue"));
+                Assert.Equal(Study2, app.Text("importedStudyIDField"));
                 // dcmqrscp's series query does not return the description: it comes from the moved file.
-                Assert.Equal("Axial series", Text(app, "importedSeriesDescriptionField"));
-                Assert.Equal("Ref. DICOM Source: ARCHIVE", Text(app, "SourceServerLabel"));
+                Assert.Equal("Axial series", app.Text("importedSeriesDescriptionField"));
+                Assert.Equal("Ref. DICOM Source: ARCHIVE", app.Text("SourceServerLabel"));
                 Assert.True(app.Control<Button>("nextButtonDicomTab").Enabled);
                 // Closing the window stopped the listener.
                 Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", 104));
@@ -124,7 +124,7 @@ namespace Media2DICOM.Tests
                 });
 
                 Assert.Contains("Please confirm your client AE title", Assert.Single(Ui.Messages));
-                Assert.Equal("", Text(app, "importedMRNField"));
+                Assert.Equal("", app.Text("importedMRNField"));
             }
         }
 
@@ -243,8 +243,6 @@ namespace Media2DICOM.Tests
             Label status = app.Control<Label>("exportStatusLabel");
             Ui.Until(() => status.Text == "Done!" || status.Text == "Conversion cancelled.", 60);
         }
-
-        static string Text(App app, string control) => app.Control<Control>(control).Text;
 
         static int FreePort()
         {

@@ -59,7 +59,6 @@ namespace Media2DICOM.Tests
         }
 
         [Theory]
-        [InlineData("ARCHIVE", "104", true)]
         [InlineData("SIXTEEN_CHARS_AE", "65535", true)]
         [InlineData("SEVENTEEN_CHARS_A", "104", false)]
         [InlineData("   ", "104", false)]

@@ -104,14 +104,6 @@ namespace Media2DICOM.Tests
             Call(c, "OnClick", EventArgs.Empty);
         }
 
-        /// <summary>
-        /// Moves the focus out of a text box, which raises its Leave handler.
-        /// </summary>
-        public static void Leave(object form, string control)
-        {
-            Call(Get(form, control), "OnLeave", EventArgs.Empty);
-        }
-
         public static T Control<T>(object form, string name) => (T)Get(form, name);
 
         public static object Get(object o, string name)
@@ -186,6 +178,8 @@ namespace Media2DICOM.Tests
         public T Control<T>(string name) => Ui.Control<T>(Form, name);
 
         public void Click(string control) => Ui.Click(Form, control);
+
+        public string Text(string control) => Control<Control>(control).Text;
 
         /// <summary>
         /// Closes the window as the user does, which saves the settings.

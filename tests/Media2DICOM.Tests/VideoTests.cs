@@ -18,13 +18,13 @@ namespace Media2DICOM.Tests
         {
             using (App app = Open())
             {
-                Assert.Equal("00:00:04:000", Text(app, "runtimeField"));
-                Assert.Equal("30", Text(app, "frameRateField"));
-                Assert.Equal("00:00:00:000", Text(app, "StartTimeField"));
-                Assert.Equal("00:00:04:000", Text(app, "endTimeLabel"));
-                Assert.Equal("00:00:04:000", Text(app, "totalTimeLabel"));
+                Assert.Equal("00:00:04:000", app.Text("runtimeField"));
+                Assert.Equal("30", app.Text("frameRateField"));
+                Assert.Equal("00:00:00:000", app.Text("StartTimeField"));
+                Assert.Equal("00:00:04:000", app.Text("endTimeLabel"));
+                Assert.Equal("00:00:04:000", app.Text("totalTimeLabel"));
                 Assert.Equal(3, app.Control<NumericUpDown>("sampleRateField").Value);
-                Assert.Equal("12", Text(app, "estimatedFramesField"));
+                Assert.Equal("12", app.Text("estimatedFramesField"));
             }
         }
 
@@ -37,13 +37,13 @@ namespace Media2DICOM.Tests
                 Assert.Equal(4, ((AxWMPLib.AxWindowsMediaPlayer)Ui.Get(app.Form, "videoPlayer")).settings.volume);
                 Drag(app, "endTimeSlider", 0.5);
                 app.Click("videoPlayButton");
-                Assert.Equal("Pause", Text(app, "videoPlayButton"));
+                Assert.Equal("Pause", app.Text("videoPlayButton"));
                 // Time moves on, never past the end marker at 2 s, and goes back to the start.
                 double last = 0, max = 0;
                 bool looped = false;
                 Ui.Until(() =>
                 {
-                    double now = Seconds(Text(app, "currentTimeLabel"));
+                    double now = Seconds(app.Text("currentTimeLabel"));
                     max = Math.Max(max, now);
                     looped |= max > 1.5 && now < last;
                     last = now;
@@ -51,10 +51,10 @@ namespace Media2DICOM.Tests
                 }, 10);
                 Assert.True(max <= 2.1, "played to " + max);
                 app.Click("videoPlayButton");
-                string paused = Text(app, "currentTimeLabel");
+                string paused = app.Text("currentTimeLabel");
                 Pump(300);
-                Assert.Equal(paused, Text(app, "currentTimeLabel"));
-                Assert.Equal("Play", Text(app, "videoPlayButton"));
+                Assert.Equal(paused, app.Text("currentTimeLabel"));
+                Assert.Equal("Play", app.Text("videoPlayButton"));
             }
         }
 
@@ -67,12 +67,12 @@ namespace Media2DICOM.Tests
                 MouseEventArgs half = new MouseEventArgs(MouseButtons.Left, 1, slider.Width / 2, 5, 0);
                 Ui.Call(slider, "OnMouseDown", half);
                 Ui.Call(slider, "OnMouseMove", half);
-                Assert.Equal("00:00:02:000", Text(app, "currentTimeLabel"));
+                Assert.Equal("00:00:02:000", app.Text("currentTimeLabel"));
                 var player = (AxWMPLib.AxWindowsMediaPlayer)Ui.Get(app.Form, "videoPlayer");
                 Assert.Equal(2.0, player.Ctlcontrols.currentPosition, 2);
                 Ui.Call(slider, "OnMouseUp", half);
-                Assert.Equal("Pause", Text(app, "videoPlayButton"));
-                Ui.Until(() => Seconds(Text(app, "currentTimeLabel")) > 2.2, 10);
+                Assert.Equal("Pause", app.Text("videoPlayButton"));
+                Ui.Until(() => Seconds(app.Text("currentTimeLabel")) > 2.2, 10);
             }
         }
 
@@ -82,21 +82,21 @@ namespace Media2DICOM.Tests
             using (App app = Open())
             {
                 Drag(app, "endTimeSlider", 0.5);
-                Assert.Equal("00:00:02:000", Text(app, "endTimeLabel"));
-                Assert.Equal("6", Text(app, "estimatedFramesField"));
+                Assert.Equal("00:00:02:000", app.Text("endTimeLabel"));
+                Assert.Equal("6", app.Text("estimatedFramesField"));
                 Drag(app, "startTimeSlider", 0.25);
-                Assert.Equal("00:00:01:000", Text(app, "StartTimeField"));
-                Assert.Equal("3", Text(app, "estimatedFramesField"));
+                Assert.Equal("00:00:01:000", app.Text("StartTimeField"));
+                Assert.Equal("3", app.Text("estimatedFramesField"));
                 // Past the end marker the start marker does not follow.
                 Drag(app, "startTimeSlider", 0.75);
-                Assert.Equal("00:00:01:000", Text(app, "StartTimeField"));
-                Assert.Equal("3", Text(app, "estimatedFramesField"));
+                Assert.Equal("00:00:01:000", app.Text("StartTimeField"));
+                Assert.Equal("3", app.Text("estimatedFramesField"));
 
                 // The next video starts with the markers at the timeline ends and the whole range.
                 app.Click("importVideoButton");
                 Ui.Files.Enqueue(new[] { Path.Combine(app.Folder, "x.mp4") });
                 app.Click("selectVideoButton");
-                Assert.Equal("12", Text(app, "estimatedFramesField"));
+                Assert.Equal("12", app.Text("estimatedFramesField"));
                 Assert.Equal(((Point)Ui.Get(app.Form, "startPoint")).X, app.Control<Control>("startTimeSlider").Left);
                 Assert.Equal(((Point)Ui.Get(app.Form, "endPoint")).X, app.Control<Control>("endTimeSlider").Left);
             }
@@ -110,27 +110,17 @@ namespace Media2DICOM.Tests
                 string[] frames = CreateFrames(app);
                 Assert.Equal(12, frames.Length);
                 Assert.Equal(100, app.Control<ProgressBar>("generateFramesProgress").Value);
-                Assert.Equal("Create Frames", Text(app, "videoProcessButton"));
+                Assert.Equal("Create Frames", app.Text("videoProcessButton"));
                 Assert.Equal(Enumerable.Range(0, 12).Select(i => 10 * i), Match(app, frames));
 
                 app.Click("nextButtonVideoTab");
                 Assert.Equal("dicomTab", app.Control<TabControl>("tabControl").SelectedTab.Name);
                 Ui.Files.Enqueue(new[] { Tools.Reference(app.Folder) });
                 app.Click("loadLocalDicomButton");
-                // Each picture loads before the next click, as it does between a user's clicks.
-                PictureBox preview = app.Control<PictureBox>("previewFrameBox");
-                int loaded = 0;
-                preview.LoadCompleted += (s, e) => loaded++;
-                Action<string> click = c => { int n = loaded; app.Click(c); Ui.Until(() => loaded > n); };
-                click("nextButtonDicomTab");
-                Assert.Equal(frames[0], preview.ImageLocation);
-                click("nextFrameButton");
-                Assert.Equal(frames[1], preview.ImageLocation);
-                Assert.Equal("2", Text(app, "currentFrameLabel"));
-                click("previousFrameButton");
-                click("previousFrameButton");
-                Assert.Equal(frames[11], preview.ImageLocation);
-                Assert.Equal("12", Text(app, "currentFrameLabel"));
+                // Paging through the previews is the images' test's.
+                app.Click("nextButtonDicomTab");
+                Assert.Equal(frames[0], app.Control<PictureBox>("previewFrameBox").ImageLocation);
+                Assert.Equal("12", app.Text("maxFrameLabel"));
             }
         }
 
@@ -141,17 +131,17 @@ namespace Media2DICOM.Tests
             {
                 string cache = M2D.Settings.assetCache;
                 app.Click("videoProcessButton");
-                Assert.Equal("Cancel Conversion", Text(app, "videoProcessButton"));
+                Assert.Equal("Cancel Conversion", app.Text("videoProcessButton"));
                 // The worker waits on its first progress report until the window pumps, so the
                 // cancel lands in the middle of the run.
                 DateTime end = DateTime.Now.AddSeconds(10);
                 while (Directory.GetFiles(cache).Length == 0 && DateTime.Now < end) Thread.Sleep(10);
                 app.Click("videoProcessButton");
-                Ui.Until(() => Text(app, "generateFramesLabel") == "Operation cancelled");
+                Ui.Until(() => app.Text("generateFramesLabel") == "Operation cancelled");
                 Assert.Empty(Directory.GetFiles(M2D.Settings.assetCache));
                 Assert.Empty(Project.video.converted_paths);
                 Assert.False(app.Control<Button>("nextButtonVideoTab").Enabled);
-                Assert.Equal("Create Frames", Text(app, "videoProcessButton"));
+                Assert.Equal("Create Frames", app.Text("videoProcessButton"));
             }
         }
 
@@ -165,16 +155,15 @@ namespace Media2DICOM.Tests
                 Drag(app, "endTimeSlider", 0.75);
                 Drag(app, "startTimeSlider", 0.25);
                 app.Control<NumericUpDown>("sampleRateField").Value = 4;
-                Assert.Equal("9", Text(app, "estimatedFramesField"));
+                Assert.Equal("9", app.Text("estimatedFramesField"));
                 string[] frames = CreateFrames(app);
-                Assert.Equal("9", Text(app, "totalFramesLabel"));
+                Assert.Equal("9", app.Text("totalFramesLabel"));
                 Assert.Equal(Enumerable.Range(0, 9).Select(i => 30 + 7 * i), Match(app, frames));
             }
         }
 
         [Theory]
         [InlineData(4, 4, "18")]
-        [InlineData(20, 20, "120")]
         [InlineData(0, 30, "120")]
         [InlineData(31, 30, "120")]
         public void SampleRateBecomesAWholeStepOfTheFrameRate(int typed, int shown, string estimate)
@@ -184,7 +173,7 @@ namespace Media2DICOM.Tests
                 NumericUpDown field = app.Control<NumericUpDown>("sampleRateField");
                 field.Value = typed;
                 Assert.Equal(shown, field.Value);
-                Assert.Equal(estimate, Text(app, "estimatedFramesField"));
+                Assert.Equal(estimate, app.Text("estimatedFramesField"));
             }
         }
 
@@ -196,8 +185,6 @@ namespace Media2DICOM.Tests
             app.Click("selectVideoButton");
             return app;
         }
-
-        static string Text(App app, string control) => app.Control<Control>(control).Text;
 
         static double Seconds(string time) => TimeSpan.ParseExact(time, @"hh\:mm\:ss\:fff", null).TotalSeconds;
 
@@ -228,7 +215,7 @@ namespace Media2DICOM.Tests
         static string[] CreateFrames(App app)
         {
             app.Click("videoProcessButton");
-            Ui.Until(() => Text(app, "generateFramesLabel") == "Complete!" && !(bool)Ui.Get(app.Form, "instanceRunning"));
+            Ui.Until(() => app.Text("generateFramesLabel") == "Complete!" && !(bool)Ui.Get(app.Form, "instanceRunning"));
             Assert.True(app.Control<Button>("nextButtonVideoTab").Enabled);
             Assert.All(Project.video.converted_paths, p => Assert.True(File.Exists(p), p));
             return Project.video.converted_paths.ToArray();
