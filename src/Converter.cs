@@ -149,16 +149,16 @@ namespace Media2DICOM
                 dataset.Add(DicomTag.Modality, "M3D");
                 dataset.Add(DicomTag.SOPClassUID, DicomUID.EncapsulatedSTLStorage);
 
-                // bool.ToString() gives "True"/"False"; upper-casing yields the "TRUE"/"FALSE" the
-                // code string expects.
-                dataset.Add(DicomTag.ModelMirroring, model.mirrored.ToString().ToUpper());
-                dataset.Add(DicomTag.ModelModification, model.modified.ToString().ToUpper());
+                // Both code strings take the enumerated values "YES" and "NO".
+                dataset.Add(DicomTag.ModelMirroring, model.mirrored ? "YES" : "NO");
+                dataset.Add(DicomTag.ModelModification, model.modified ? "YES" : "NO");
 
                 dataset.Add(DicomTag.RecommendedPresentationOpacity, model.opacity);
                 
                 dataset.Add(new DicomTag(0x0042, 0x0012), asset.mime_type);
 
-                dataset.Add(DicomTag.RecommendedDisplayCIELabValue, (ushort)model.color_cie_lab.L, (ushort)model.color_cie_lab.A, (ushort)model.color_cie_lab.B);
+                // Encoded as DICOM stores CIELab: L* 0 to 100 and a*, b* -128 to 127 scaled to 0 to 65535.
+                dataset.Add(DicomTag.RecommendedDisplayCIELabValue, (ushort)(model.color_cie_lab.L * 65535 / 100), (ushort)((model.color_cie_lab.A + 128) * 65535 / 255), (ushort)((model.color_cie_lab.B + 128) * 65535 / 255));
 
                 // With constant set and an empty id, the root is M2D.MineliaUID and the tail is
                 // Project.modelgroup_uid instead of ticks and counter. Every model converted in
@@ -413,9 +413,9 @@ namespace Media2DICOM
             double yRef = (double)green / 255;
             double zRef = (double)blue / 255;
 
-            var t1 = xRef > 0.04045 ? Math.Pow((xRef + 0.055) / 1.055, 2.2) : xRef / 12.92;
-            var t2 = yRef > 0.04045 ? Math.Pow((yRef + 0.055) / 1.055, 2.2) : yRef / 12.92;
-            var t3 = zRef > 0.04045 ? Math.Pow((zRef + 0.055) / 1.055, 2.2) : zRef / 12.92;
+            var t1 = xRef > 0.04045 ? Math.Pow((xRef + 0.055) / 1.055, 2.4) : xRef / 12.92;
+            var t2 = yRef > 0.04045 ? Math.Pow((yRef + 0.055) / 1.055, 2.4) : yRef / 12.92;
+            var t3 = zRef > 0.04045 ? Math.Pow((zRef + 0.055) / 1.055, 2.4) : zRef / 12.92;
 
             return new CIEXYZ(t1 * 0.4124 + t2 * 0.3576 + t3 * 0.1805, t1 * 0.2126 + t2 * 0.7152 + t3 * 0.0722, t1 * 0.0193 + t2 * 0.1192 + t3 * 0.9505);
         }

@@ -98,7 +98,7 @@ namespace Media2DICOM.Tests
         [Theory]
         [InlineData("video", @"\(0018,1063\) DS \[200\]", @"\(0028,0009\) AT \(0018,1063\)", @"\(0020,0011\) IS \[899\]",
             @"\(0008,0023\) DA \[\d{8}\]", @"\(0008,0033\) TM \[\d{6}\.\d{6}\]", @"\n {4}\(0008,1155\) UI \[1\.2\.826\.0\.1\.3680043\.2\.1\.1\.1\]")]
-        [InlineData("model", @"\(0062,000d\) US \d+\\\d+\\\d+ +# +6, 3", @"\(0066,000c\) FL 0\.5 ", @"\(0068,7002\) CS \[TRUE\]",
+        [InlineData("model", @"\(0062,000d\) US \d+\\\d+\\\d+ +# +6, 3", @"\(0066,000c\) FL 0\.5 ", @"\(0068,7001\) CS \[NO\]", @"\(0068,7002\) CS \[YES\]",
             @"\n {4}\(0008,0100\) SH \[cm\]", @"\n {4}\(0008,1150\) UI =SecondaryCaptureImageStorage")]
         public void FillDatasetWritesEachValueInItsVR(string kind, params string[] lines)
         {
