@@ -87,6 +87,7 @@ namespace Media2DICOM
         /// </summary>
         private bool creatingFrames = false;
         private bool instanceRunning = false;
+        private bool fileOkWired = false;
 
         /// <summary>
         /// Set once frames exist or the edit step is complete, so the nav returns to the edited
@@ -210,8 +211,8 @@ namespace Media2DICOM
         private void importVideo(object sender, EventArgs e)
         {
             // If the first file is a video and others are selected too, OK is cancelled and the
-            // dialog stays open for a new choice.
-            openVideoFileDialog.FileOk += (s, m) =>
+            // dialog stays open for a new choice. The check is wired on the first import only.
+            if (!fileOkWired) openVideoFileDialog.FileOk += (s, m) =>
             {
                 if (!(s is OpenFileDialog)) return;
                 if (Files.GetFileType(openVideoFileDialog.FileName) == FileType.video && openVideoFileDialog.FileNames.Length > 1)
@@ -220,9 +221,11 @@ namespace Media2DICOM
                     m.Cancel = true;
                 }
             };
-            openVideoFileDialog.ShowDialog();
+            fileOkWired = true;
+            DialogResult picked = openVideoFileDialog.ShowDialog();
             
-            if (openVideoFileDialog.FileNames.Length == 0) return; // Dialog was canceled, return early
+            // A cancelled dialog keeps the names picked before, so its result is what tells.
+            if (picked != DialogResult.OK || openVideoFileDialog.FileNames.Length == 0) return; // Dialog was canceled, return early
             if (openVideoFileDialog.FileNames.Length > 999) return; // Cannot handle more than 999 files.
 
 
@@ -1499,8 +1502,8 @@ namespace Media2DICOM
 
         private void addModelButton_Click(object sender, EventArgs e)
         {
-            openVideoFileDialog.ShowDialog();
-            if (openVideoFileDialog.FileNames.Length == 0) return; // Dialog was canceled, return early
+            // A cancelled dialog keeps the names picked before, so its result is what tells.
+            if (openVideoFileDialog.ShowDialog() != DialogResult.OK || openVideoFileDialog.FileNames.Length == 0) return; // Dialog was canceled, return early
 
             for (int i = 0; i < openVideoFileDialog.FileNames.Length; i++)
             {

@@ -61,7 +61,8 @@ namespace Media2DICOM.Tests
                 {
                     object dialog = Get(form, "owner");
                     string[] picked = Files.Count > 0 ? Files.Dequeue() : null;
-                    if (picked != null && dialog is FileDialog) Set(dialog, "fileNames", picked);
+                    // Mono's Open button marks its close as not a cancel; so does this answer.
+                    if (picked != null && dialog is FileDialog) { Set(dialog, "fileNames", picked); Set(dialog, "disable_form_closed_event", true); }
                     if (picked != null && dialog is FolderBrowserDialog) ((FolderBrowserDialog)dialog).SelectedPath = picked[0];
                     form.DialogResult = picked == null ? DialogResult.Cancel : DialogResult.OK;
                 }
