@@ -21,9 +21,9 @@ namespace Media2DICOM
         string ASCIItoBinary(string file_path)
         {
 
-            // Named "<name>.stl" in the asset cache. Two ASCII files with the same base name write
-            // the same file.
-            string path = Path.Combine(M2D.Settings.assetCache, string.Format("{0}.stl", file_name));
+            // Named "<name>-<n>.stl" in the asset cache, n counting the files already there, so two
+            // ASCII files with the same base name keep a conversion each.
+            string path = Path.Combine(M2D.Settings.assetCache, string.Format("{0}-{1}.stl", file_name, Directory.GetFiles(M2D.Settings.assetCache).Length + 1));
             QuantumConcepts.Formats.StereoLithography.STLDocument doc = 
             QuantumConcepts.Formats.StereoLithography.STLDocument.Open(file_path);
             doc.SaveAsBinary(path);
