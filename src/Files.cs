@@ -12,8 +12,8 @@ namespace Media2DICOM
 
         public static FileFormat GetFileFormat(string path)
         {
-            // Exact, case-sensitive match: "SCAN.JPG" or ".jpeg" give FileFormat.none.
-            switch (Path.GetExtension(path))
+            // Any case, as the MIME mapping takes it: "SCAN.JPG" and ".jpeg" give FileFormat.jpg.
+            switch (Path.GetExtension(path).ToLowerInvariant())
             {
                 case ".mp4":
                     return FileFormat.mp4;
@@ -24,6 +24,7 @@ namespace Media2DICOM
                 case ".stl":
                     return FileFormat.stl;
                 case ".jpg":
+                case ".jpeg":
                     return FileFormat.jpg;
                 case ".png":
                     return FileFormat.png;

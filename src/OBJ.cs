@@ -35,10 +35,10 @@ namespace Media2DICOM
                     // The trailing space skips other keys that begin with this text.
                     if (line.Contains("map_Kd "))
                     {
-                        // All whitespace is stripped before cutting after the keyword, so "map_Kd
-                        // my tex.png" yields "mytex.png".
-                        string formatted_line = string.Concat(line.Where(c => !char.IsWhiteSpace(c)));
-                        string texture_path = formatted_line.Substring( (formatted_line.IndexOf(find) + find.Length) );
+                        // The text after the keyword, trimmed, so "map_Kd my tex.png" yields "my
+                        // tex.png".
+                        string formatted_line = line.Trim();
+                        string texture_path = formatted_line.Substring( (formatted_line.IndexOf(find) + find.Length) ).Trim();
                         texture_paths.Add(texture_path);
                     }
                 }

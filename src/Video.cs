@@ -24,6 +24,7 @@ namespace Media2DICOM
             duration = calculateDuration(file_path);
             var video = loadVideo(file_path);
             frame_rate = (int)video.FrameRate.Value;
+            video.Close();
         }
         public int calculateDuration(string file)
         {
