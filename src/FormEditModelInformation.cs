@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -26,7 +27,7 @@ namespace Media2DICOM
             // order matching list position (mm = 0, in = 1).
             MeasurementComboBox.DataSource = Enum.GetValues(typeof(FileUnit));
             MeasurementComboBox.SelectedIndex = (int)model.unit;
-            opacityTextBox.Text = model.opacity.ToString();
+            opacityTextBox.Text = model.opacity.ToString(CultureInfo.InvariantCulture);
             modelMirrorCheckbox.Checked = model.mirrored;
             modelModifiedCheckbox.Checked = model.modified;
             modelAnnotationsCheckbox.Checked = model.burned_annotation;
@@ -42,8 +43,8 @@ namespace Media2DICOM
             model.color = colorSelectorButton.BackColor;
             model.include_rgb = modelRGBCheckbox.Checked;
             model.unit = (FileUnit)MeasurementComboBox.SelectedValue;
-            // Parsed with the current culture.
-            model.opacity = float.Parse(opacityTextBox.Text);
+            // Parsed with the point that the key filter allows, whatever the culture.
+            model.opacity = float.Parse(opacityTextBox.Text, CultureInfo.InvariantCulture);
             // Refresh makes the grid re-read the edited model's properties.
             grid.Refresh();
             this.Close();
@@ -80,18 +81,22 @@ namespace Media2DICOM
                 return;
             }
             //convert back to float and range check
-            float text_float = float.Parse(opacityTextBox.Text);
+            // Read with the point that the key filter allows, whatever the culture; pasted text
+            // that is no number (NaN too) becomes 0.
+            float text_float;
+            bool in_range = float.TryParse(opacityTextBox.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out text_float) && text_float >= 0 && text_float <= 1;
             if (text_float > 1)
             {
                 text_float = 1;
             }
-            else if (text_float < 0)
+            else if (text_float < 0 || float.IsNaN(text_float))
             {
                 text_float = 0;
             }
 
 
-            opacityTextBox.Text = text_float.ToString();
+            // A value in range stays as typed, so the zero of "0.0" on the way to "0.05" is kept.
+            if (!in_range) opacityTextBox.Text = text_float.ToString(CultureInfo.InvariantCulture);
             // Replacing Text moves the caret to the start, so it is put back at the end.
             opacityTextBox.SelectionStart = opacityTextBox.Text.Length;
             opacityTextBox.SelectionLength = 0;

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Drawing;
 using Dicom;
@@ -488,21 +489,24 @@ namespace Media2DICOM
                 opacityTextBox.Text = "0.";
                 opacityTextBox.SelectionStart = opacityTextBox.Text.Length;
             }
-            // Without this early return, "0." would parse to 0 and be rewritten as "0", dropping
-            // the dot the user just typed.
+            // A digit and the point, such as "0.", is left as typed and not read until the next key.
             if (opacityTextBox.Text.Length == 2 && opacityTextBox.Text[1] == '.') return;
-            float number = float.Parse(opacityTextBox.Text);
+            // Read with the point that the key filter allows, whatever the culture; pasted text
+            // that is no number (NaN too) becomes 0.
+            float number;
+            bool in_range = float.TryParse(opacityTextBox.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out number) && number >= 0 && number <= 1;
 
             // Opacity is clamped to 0-1, so "1.5" becomes "1".
             if (number > 1)
             {
                 number = 1;
             }
-            else if (number < 0)
+            else if (number < 0 || float.IsNaN(number))
             {
                 number = 0;
             }
-            opacityTextBox.Text = number.ToString();
+            // A value in range stays as typed, so the zero of "0.0" on the way to "0.05" is kept.
+            if (!in_range) opacityTextBox.Text = number.ToString(CultureInfo.InvariantCulture);
             // Rewriting Text moves the caret to the start, so it is put back at the end.
             opacityTextBox.SelectionStart = opacityTextBox.Text.Length;
             opacityTextBox.SelectionLength = 0;
