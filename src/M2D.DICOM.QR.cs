@@ -201,8 +201,9 @@ namespace Media2DICOM
             DicomCMoveRequest request = new DicomCMoveRequest(M2D.Settings.client.aeTitle, study.instanceUID, series.id);
             DicomClient client = new DicomClient(study.server.ip, study.server.port,false, M2D.Settings.client.aeTitle, study.server.aeTitle);
 
-            // A failure status sets the flag and a response carrying a dataset clears it. Any
-            // other response leaves the flag unchanged.
+            // Each move starts with the flag clear. A failure status sets it and a response
+            // carrying a dataset clears it; any other response leaves it unchanged.
+            requestFailed = false;
             request.OnResponseReceived = (DicomCMoveRequest rq, DicomCMoveResponse rp) =>
             {
                 if (rp.Status.State == DicomState.Failure) { requestFailed = true; }
@@ -258,8 +259,17 @@ namespace Media2DICOM
                     }
                 };
                 DicomClient client = new DicomClient(server.ip, server.port, false, M2D.Settings.client.aeTitle, server.aeTitle);
-                await client.AddRequestAsync(request);
-                await client.SendAsync();
+                // A server that answered the echo may still refuse the query; it is reported as a
+                // failed echo is, and the other servers are still searched.
+                try
+                {
+                    await client.AddRequestAsync(request);
+                    await client.SendAsync();
+                }
+                catch (Exception e)
+                {
+                    MessageBox.Show($"{e.Message}", $"Error connecting to {server.aeTitle} ({server.ip}:{server.port})", MessageBoxButtons.OK);
+                }
             }
             ValidServers.Clear();
         }
@@ -419,7 +429,7 @@ namespace Media2DICOM
             {
                 string caption = $"{"Unable to Download"}";
                 string message = $"Please try importing the study and series again.";
-                MessageBox.Show(caption, message, MessageBoxButtons.OK);
+                MessageBox.Show(message, caption, MessageBoxButtons.OK);
             }
         }
 

@@ -27,8 +27,11 @@ namespace Media2DICOM.Tests
             using (Archive archive = new Archive())
             using (App app = new App())
             {
-                archive.Store(Tools.Reference(archive.Folder, "MRN001", Study1, "ACC1"),
-                    Tools.Reference(archive.Folder, "MRN001", Study2, "ACC2"),
+                // Study 2 also holds a JPEG series, which dcmqrscp cannot move.
+                string study2 = Tools.Reference(archive.Folder, "MRN001", Study2, "ACC2");
+                string jpeg = Tools.Picture(archive.Folder, "photo.jpg", ImageFormat.Jpeg, Color.Red);
+                Tools.Run("img2dcm", "-stf \"" + study2 + "\" \"" + jpeg + "\" \"" + jpeg + ".dcm\"");
+                archive.Store(Tools.Reference(archive.Folder, "MRN001", Study1, "ACC1"), study2, jpeg + ".dcm",
                     Tools.Reference(archive.Folder, "MRN002", "1.2.826.0.1.3680043.2.3", "ACC3"));
                 M2D.Settings.servers.Add(new Server("127.0.0.1", FreePort(), "DOWN", "Not running"));
                 M2D.Settings.servers.Add(archive.Server);
@@ -40,14 +43,20 @@ namespace Media2DICOM.Tests
                     Assert.Equal(new[] { "ACC1", "ACC2" }, Column(studies, "Accession no.").OrderBy(a => a));
                     Assert.All(Column(studies, "Patient ID"), id => Assert.Equal("MRN001", id));
                     DataGridView series = ClickStudy(qr, Column(studies, "Accession no.").IndexOf("ACC2"));
-                    Assert.Equal(Study2 + ".1", Assert.Single(Column(series, "ID")));
-                    ClickRow(series, 0);
+                    Assert.Equal(2, series.Rows.Count);
+                    // A failed move, then one that works: import is enabled again.
+                    ClickRow(series, 1 - Column(series, "ID").IndexOf(Study2 + ".1"));
+                    Ui.Until(() => !Ui.Control<Label>(qr, "statusLabel").Visible);
+                    Assert.False(Ui.Control<Button>(qr, "importDicomButton").Enabled);
+                    ClickRow(series, Column(series, "ID").IndexOf(Study2 + ".1"));
                     Ui.Until(() => Ui.Control<Button>(qr, "importDicomButton").Enabled);
                     Ui.Click(qr, "importDicomButton");
                 });
 
                 // The server that is not running was reported; the archive was searched after it.
-                Assert.Contains("refused", Assert.Single(Ui.Messages));
+                Assert.Contains("refused", Ui.Messages[0]);
+                Assert.Contains("Please confirm your client AE title", Ui.Messages[1]);
+                Assert.Equal(2, Ui.Messages.Count);
                 Assert.Equal("Doe Jane", app.Text("importedPatientNameField"));
                 Assert.Equal("MRN001", app.Text("importedMRNField"));
                 Assert.Equal("ACC2", app.Text("importedAccessionNumberValue"));
@@ -90,18 +99,23 @@ namespace Media2DICOM.Tests
         public void RejectedAssociationIsReportedAndTheSearchGoesOn()
         {
             using (Archive archive = new Archive())
+            using (Archive store = new Archive("storescp"))
             using (App app = new App())
             {
                 archive.Store(Tools.Reference(archive.Folder, "MRN001", Study1, "ACC1"));
                 Server wrong = archive.Server;
                 wrong.aeTitle = "NOTARCHIVE";
                 M2D.Settings.servers.Add(wrong);
+                // storescp answers the echo but takes no query.
+                M2D.Settings.servers.Add(store.Server);
                 M2D.Settings.servers.Add(archive.Server);
                 ImportImage(app, archive.Folder, 64);
 
                 LoadFromDatabase(app, qr => Assert.Equal(new[] { "ACC1" }, Column(Search(qr, "MRN001"), "Accession no.")));
 
-                Assert.Contains("rejected", Assert.Single(Ui.Messages));
+                Assert.Contains("rejected", Ui.Messages[0]);
+                Assert.Contains("did not accept", Ui.Messages[1]);
+                Assert.Equal(2, Ui.Messages.Count);
             }
         }
 
@@ -254,7 +268,8 @@ namespace Media2DICOM.Tests
         }
 
         /// <summary>
-        /// dcmqrscp with the repository's configuration, storing in a scratch folder; killed on Dispose.
+        /// dcmqrscp with the repository's configuration (or another dcmtk server, such as storescp),
+        /// storing in a scratch folder; killed on Dispose.
         /// </summary>
         sealed class Archive : IDisposable
         {
@@ -265,7 +280,7 @@ namespace Media2DICOM.Tests
 
             public Server Server => new Server("127.0.0.1", port, "ARCHIVE", "Test archive");
 
-            public Archive()
+            public Archive(string tool = "dcmqrscp")
             {
                 storage = Directory.CreateDirectory(Path.Combine(Folder, "storage")).FullName;
                 string config = null;
@@ -273,7 +288,7 @@ namespace Media2DICOM.Tests
                 {
                     if (File.Exists(Path.Combine(d.FullName, "tests", "dcmqrscp.cfg"))) config = Path.Combine(d.FullName, "tests", "dcmqrscp.cfg");
                 }
-                process = Process.Start(new ProcessStartInfo("dcmqrscp", "-c \"" + config + "\" +xy " + port) { WorkingDirectory = storage, UseShellExecute = false });
+                process = Process.Start(new ProcessStartInfo(tool, tool == "dcmqrscp" ? "-c \"" + config + "\" +xy " + port : port.ToString()) { WorkingDirectory = storage, UseShellExecute = false });
                 Ui.Until(() =>
                 {
                     try { using (new TcpClient("127.0.0.1", port)) return true; }
@@ -281,7 +296,7 @@ namespace Media2DICOM.Tests
                 }, 10);
             }
 
-            public void Store(params string[] files) => Tools.Run("storescu", "-aec ARCHIVE 127.0.0.1 " + port + " \"" + string.Join("\" \"", files) + "\"");
+            public void Store(params string[] files) => Tools.Run("storescu", "-xy -aec ARCHIVE 127.0.0.1 " + port + " \"" + string.Join("\" \"", files) + "\"");
 
             public string FindSeries(string study) => Tools.Run("findscu", "-v -S -aec ARCHIVE -k QueryRetrieveLevel=SERIES -k StudyInstanceUID=" + study
                 + " -k SeriesInstanceUID -k SeriesNumber -k SeriesDescription 127.0.0.1 " + port);
