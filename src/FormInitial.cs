@@ -1303,6 +1303,9 @@ namespace Media2DICOM
 
         private void videoProcessButton_Click(object sender, EventArgs e)
         {
+            // A cancelled run that is still ending starts nothing; the button starts a run again
+            // once it has ended.
+            if (!creatingFrames && frameGeneratorBGWorker.IsBusy) return;
             // switch toggle
             creatingFrames = !creatingFrames;
 
@@ -1343,6 +1346,8 @@ namespace Media2DICOM
             Project.asset.converted_paths.Clear();
             // A new reader is opened for each run; GetVideoFrames disposes it.
             videoReader = Converter.LoadVideo(Project.asset.source_path);
+            // The handler of an earlier run is taken off first, so it is wired once.
+            frameGeneratorBGWorker.DoWork -= new DoWorkEventHandler(GetVideoFrames);
             frameGeneratorBGWorker.DoWork += new DoWorkEventHandler(GetVideoFrames);
 
             var bgParam = new List<object>();
@@ -1382,7 +1387,13 @@ namespace Media2DICOM
             // Number of saved frames. Example: 900 frames at step 10 give 90, saved at i = 0, 10,
             // ..., 890 and reported as 0 to 89.
             int acceptedFrameCount = (frameCount + extractionRate - 1) / extractionRate;
-            if (worker.CancellationPending) return;
+            // A cancel before the first frame ends the run as a cancel within it does.
+            if (worker.CancellationPending)
+            {
+                e.Cancel = true;
+                reader.Dispose();
+                return;
+            }
             // The indexed read returns the frame before the start, so the loop's first sequential
             // read is the start frame.
             if (startingFrame > 0) reader.ReadVideoFrame(startingFrame - 1);

@@ -137,6 +137,9 @@ namespace Media2DICOM.Tests
                 DateTime end = DateTime.Now.AddSeconds(10);
                 while (Directory.GetFiles(cache).Length == 0 && DateTime.Now < end) Thread.Sleep(10);
                 app.Click("videoProcessButton");
+                // A click while the run still ends starts nothing.
+                app.Click("videoProcessButton");
+                Assert.Equal("Create Frames", app.Text("videoProcessButton"));
                 Ui.Until(() => app.Text("generateFramesLabel") == "Operation cancelled");
                 Assert.Empty(Directory.GetFiles(M2D.Settings.assetCache));
                 Assert.Empty(Project.video.converted_paths);
