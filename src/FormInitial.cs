@@ -182,10 +182,13 @@ namespace Media2DICOM
             {
                 // FileShare.ReadWrite lets the file be read while another process has it open for
                 // writing.
-                StreamReader reader = new StreamReader(File.Open(M2D.ConfigPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
-                Settings settings = JsonConvert.DeserializeObject<Settings>(reader.ReadToEnd());
-                reader.Close();
-                M2D.Settings = settings;
+                // The using block closes the file also when the JSON cannot be read.
+                using (StreamReader reader = new StreamReader(File.Open(M2D.ConfigPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    Settings settings = JsonConvert.DeserializeObject<Settings>(reader.ReadToEnd());
+                    reader.Close();
+                    M2D.Settings = settings;
+                }
             }
             else
             {
