@@ -363,7 +363,16 @@ namespace Media2DICOM
                 // studies share an accession, Find returns the first.
                 string id = studyResultsGrid.SelectedCells[6].Value.ToString();
                 activeStudy = studyResults.Find(x => x.accession == id);
-                await RequestSeries(activeStudy);
+                // A server that refuses or drops the series query is reported as in the study
+                // search; the series found before it are listed.
+                try
+                {
+                    await RequestSeries(activeStudy);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show($"{ex.Message}", $"Error connecting to {activeStudy.server.aeTitle} ({activeStudy.server.ip}:{activeStudy.server.port})", MessageBoxButtons.OK);
+                }
                 DataTable table = new DataTable();
                 table.Columns.Add("Number", typeof(string));
                 table.Columns.Add("Description", typeof(string));
@@ -394,7 +403,15 @@ namespace Media2DICOM
                 // Remembered so it can be passed to the main window on import.
                 activeServer = activeStudy.server;
 
-                await CMove(activeStudy, activeSeries);
+                // A move whose association is refused or dropped counts as a failed move.
+                try
+                {
+                    await CMove(activeStudy, activeSeries);
+                }
+                catch (Exception)
+                {
+                    requestFailed = true;
+                }
 
                 // Import is enabled only when the move did not report a failure.
                 if (requestFailed == true)
