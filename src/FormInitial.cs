@@ -751,8 +751,21 @@ namespace Media2DICOM
                     }
                 }
 
-                // Perform the upload
-                await CStore(server, savePath);
+                // Perform the upload. A server that cannot be reached or refuses the association
+                // ends the export as a declined warning does.
+                try
+                {
+                    await CStore(server, savePath);
+                }
+                catch (Exception e)
+                {
+                    System.Windows.Forms.MessageBox.Show($"{e.Message}", $"Error connecting to {server.aeTitle} ({server.ip}:{server.port})", MessageBoxButtons.OK);
+                    exportStatusLabel.Text = "Conversion cancelled.";
+                    File.Delete(savePath);
+                    SetState(UI.States.LoadedDICOM);
+                    SetState(UI.States.ExportDICOM);
+                    return;
+                }
             }
             exportStatusLabel.Text = "Done!";
             exportStatus.BackColor = System.Drawing.Color.SeaGreen;

@@ -76,11 +76,17 @@ namespace Media2DICOM.Tests
             using (Archive archive = new Archive())
             using (App app = new App())
             {
+                Server down = new Server("127.0.0.1", FreePort(), "DOWN", "Not running");
+                M2D.Settings.servers.Add(down);
                 M2D.Settings.servers.Add(archive.Server);
                 ImportImage(app, archive.Folder, 64);
                 Ui.Files.Enqueue(new[] { Tools.Reference(archive.Folder) });
                 app.Click("loadLocalDicomButton");
                 app.Control<TextBox>("exportSeriesNumberField").Text = "42";
+                // A server that is not running is reported, and the export can go on to another.
+                Export(app, down, "RM2D: Photo");
+                Assert.Contains("refused", Assert.Single(Ui.Messages));
+                Assert.Equal("Conversion cancelled.", app.Control<Label>("exportStatusLabel").Text);
                 Export(app, archive.Server, "RM2D: Photo");
 
                 Assert.Equal("Done!", app.Control<Label>("exportStatusLabel").Text);
